@@ -1,0 +1,321 @@
+using Microsoft.Win32;
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using System.IO;
+using System.Collections.Generic;
+
+namespace Developer
+{
+    class SV_SYM
+    {
+        public static string fileName = "";
+        //Used to specify the xml file
+        public static void SetFilename(string name)
+        {
+            fileName = name;
+        }
+
+        /// <summary>
+        /// Empties the level's CONTENT_LIST and saves at once. RemoveAll drops the node's
+        /// attributes as well as its children. If no level matches, the file is saved unchanged.
+        /// </summary>
+        public static void RemoveLevelContents(int level)
+        {
+            XmlDocument xdocument = new XmlDocument();
+            // With no resolver, Load does not fetch external DTDs or entities.
+            xdocument.XmlResolver = null;
+
+            if (!System.IO.File.Exists(fileName))
+            {
+                MessageBox.Show("Speed reading module file SV_SYM.xml not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            xdocument.Load(fileName);//Load the xml file
+            // The level number is put into the element name, so level 3 selects
+            // //SVSYM/LEVEL3/CONTENT_LIST.
+            XmlNodeList V_nodes = xdocument.SelectNodes("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");//Select the content list of the level
+
+            if (V_nodes == null) return;
+
+            // Indexing an empty node list returns null rather than throwing, which the next line
+            // handles.
+            XmlNode V_topnode = V_nodes[0];
+            if (V_topnode != null) V_topnode.RemoveAll();
+
+            xdocument.Save(fileName);
+        }
+
+        /// <summary>
+        /// Replaces the level's content with the given list. Each entry is "Symbol,Font", and an
+        /// empty list leaves the content list empty.
+        /// </summary>
+        public static void UpdateContent(int level, List<string> contentList)
+        {
+            // The removal is saved first and the file is then reloaded, so the new entries replace
+            // the old ones instead of being appended after them.
+            RemoveLevelContents(level);
+            if (!System.IO.File.Exists(fileName))
+            {
+                MessageBox.Show("Speed reading file 'SV_SYM.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+
+            xdocument.Load(fileName);//Load the xml file
+            XmlNode V_topnode = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");
+
+            if (V_topnode == null)
+            {
+                MessageBox.Show("Content list is null", "Developer Module");
+                return;
+            }
+
+            char[] chrSeparators = new char[] { ',' };
+
+            foreach (string content in contentList)
+            {
+                // Only the first two fields are used. An entry with no comma has no raw[1] and
+                // throws.
+                string[] raw = content.Split(chrSeparators);
+                XmlNode curr = V_topnode;
+                XmlElement eWord = xdocument.CreateElement("Content");
+
+                eWord.SetAttribute("Symbol", raw[0]);
+                eWord.SetAttribute("Font", raw[1]);
+                curr.AppendChild(eWord);
+            }
+
+            xdocument.Save(fileName);
+        }
+
+        /// <summary>
+        /// pList must hold at least five comma-separated values in this order: AppearTime,
+        /// PassScore, SymbolCount, CorrectSymbol, WrongSymbol.
+        /// </summary>
+        public static void UpdateLevelParameter(int level, string pList)
+        {
+            char[] chrSeparators = new char[] { ',' };
+
+            if (!System.IO.File.Exists(fileName))
+            {
+                MessageBox.Show("Speed reading file for SV_SYM not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            string[] parameters = pList.Split(chrSeparators);
+
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+            xdocument.Load(fileName);
+            XmlNode level1 = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString());
+
+            if (level1 == null)
+            {
+                MessageBox.Show("Node is null", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            // The level's first child holds the parameters. The cast throws if that child is not
+            // an element, such as a comment or whitespace node.
+            XmlElement eclocture_attrib = (XmlElement)level1.FirstChild;
+            if (eclocture_attrib == null)
+            {
+                MessageBox.Show("Parameter is null", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            eclocture_attrib.SetAttribute("AppearTime", parameters[0]);
+            eclocture_attrib.SetAttribute("PassScore", parameters[1]);
+            eclocture_attrib.SetAttribute("SymbolCount", parameters[2]);
+            eclocture_attrib.SetAttribute("CorrectSymbol", parameters[3]);
+            eclocture_attrib.SetAttribute("WrongSymbol", parameters[4]);
+
+            xdocument.Save(fileName);
+        }
+
+        /// <summary>
+        /// The first entry is the parameter line, in the order UpdateLevelParameter takes it. Each
+        /// later entry is "Symbol,Font", read by attribute position. An unknown level returns an
+        /// empty list.
+        /// </summary>
+        public static List<string> GetLevelContents(int level)
+        {
+            List<string> contentList = new List<string>();
+            if (!System.IO.File.Exists(fileName))
+            {
+                MessageBox.Show("Speed reading file 'SV_SYM.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return contentList;
+            }
+
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+            xdocument.Load(fileName);
+            XmlNode level1 = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString());
+            
+            if (level1 != null)
+            {
+                XmlNode x1 = level1.FirstChild;
+                contentList.Add(x1.Attributes["AppearTime"].Value.ToString() + "," + 
+                                x1.Attributes["PassScore"].Value.ToString() + "," +
+                                x1.Attributes["SymbolCount"].Value.ToString() + "," +
+                                x1.Attributes["CorrectSymbol"].Value.ToString() + "," +
+                                x1.Attributes["WrongSymbol"].Value.ToString());
+
+                XmlNode xnodesclocture = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");
+                foreach (XmlElement xe in xnodesclocture)
+                {
+                    // This relies on Symbol and Font being the first two attributes. A value
+                    // containing a comma splits differently when written back.
+                    contentList.Add(xe.Attributes[0].Value + "," + xe.Attributes[1].Value);
+                }
+            }
+            
+
+            return contentList;
+        }
+    }
+
+
+    class SV_QA
+    {
+        /// <summary>
+        /// This is passed to File.Exists and Load, so it must hold the full file path.
+        /// </summary>
+        public static string SV_Folder = "";
+        public static void SetFolderPath(string path)
+        {
+            SV_Folder = path;
+        }
+        public static void SV_QA_RemoveLevelContents(int level)
+        {
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+
+            if (!System.IO.File.Exists(SV_Folder))
+            {
+                MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            xdocument.Load(SV_Folder);//Load the SV_QA file
+            XmlNodeList V_nodes = xdocument.SelectNodes("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");//Select the content list of the level
+
+            XmlNode V_topnode = V_nodes[0];
+            if (V_topnode != null) V_topnode.RemoveAll();
+
+            xdocument.Save(SV_Folder);
+        }
+
+        /// <summary>
+        /// Same replace-then-reload order as SV_SYM.UpdateContent. Each entry needs at least five
+        /// fields when split on Main.chrSeparators, which is used here instead of the local
+        /// chrSeparators.
+        /// </summary>
+        public static void SV_QA_UpdateContent(int level, List<string> SentenceList)
+        {
+            SV_QA_RemoveLevelContents(level);
+            if (!System.IO.File.Exists(SV_Folder))
+            {
+                MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+            
+            xdocument.Load(SV_Folder);//Load the SV_QA file
+            XmlNode V_topnode = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
+            char[] chrSeparators = new char[] { ',' };
+
+            if (V_topnode == null)
+            {
+                MessageBox.Show("SVQA content list is null", "Developer Module");
+                return;
+            }
+
+            foreach (string content in SentenceList)
+            {
+                string[] raw = content.Split(Main.chrSeparators);
+                XmlNode curr = V_topnode;
+                XmlElement eWord = xdocument.CreateElement("Content");
+
+                eWord.SetAttribute("Question", raw[0]);
+                eWord.SetAttribute("Answer1", raw[1]);
+                eWord.SetAttribute("Answer2", raw[2]);
+                eWord.SetAttribute("Answer3", raw[3]);
+                eWord.SetAttribute("Answer4", raw[4]);
+                curr.AppendChild(eWord);
+            }
+
+            xdocument.Save(SV_Folder);
+        }
+
+        /// <summary>
+        /// pList must hold at least three comma-separated values: AppearTime, PassScore,
+        /// QuestionCount.
+        /// </summary>
+        public static void SV_QA_UpdateLevelParameter(int level, string pList)
+        {
+            char[] chrSeparators = new char[] { ',' };
+            
+            if (!System.IO.File.Exists(SV_Folder))
+            {
+                MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            string[] parameters = pList.Split(chrSeparators);
+
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+            xdocument.Load(SV_Folder);
+            XmlNode level1 = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString());
+            XmlElement eclocture_attrib = (XmlElement)level1.FirstChild;
+
+            eclocture_attrib.SetAttribute("AppearTime", parameters[0]);
+            eclocture_attrib.SetAttribute("PassScore", parameters[1]);
+            eclocture_attrib.SetAttribute("QuestionCount", parameters[2]);
+
+            xdocument.Save(SV_Folder);
+        }
+
+        /// <summary>
+        /// The parameter line is joined with ',', and each question entry is joined with '^', as in
+        /// "Q^A1^A2^A3^A4".
+        /// </summary>
+        public static List<string> SV_QA_GetLevelContents(int level)
+        {
+            List<string> SentenceList = new List<string>();
+            if (!System.IO.File.Exists(SV_Folder))
+            {
+                MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return SentenceList;
+            }
+
+            XmlDocument xdocument = new XmlDocument();
+            xdocument.XmlResolver = null;
+            xdocument.Load(SV_Folder);
+            XmlNode level1 = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString());
+            if (level1 != null)
+            {
+                XmlNode x1 = level1.FirstChild;
+                SentenceList.Add(x1.Attributes["AppearTime"].Value.ToString() + "," + 
+                                 x1.Attributes["PassScore"].Value.ToString() + "," +
+                                 x1.Attributes["QuestionCount"].Value.ToString());
+
+                XmlNode xnodesclocture = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
+                // Every child of CONTENT_LIST must be an element with at least five attributes, or
+                // the cast or the indexing throws.
+                foreach (XmlElement xe in xnodesclocture)
+                {
+                    SentenceList.Add(xe.Attributes[0].Value + "^" + xe.Attributes[1].Value + "^" + xe.Attributes[2].Value + "^" + xe.Attributes[3].Value + "^" + xe.Attributes[4].Value);
+                }
+            }
+            
+
+            return SentenceList;
+        }
+    }
+}

@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace Developer
+{
+    /// <summary>
+    /// Helpers for the PV_WBW XML file. There is no File.Exists check here, so a missing file makes
+    /// XmlDocument.Load throw.
+    /// </summary>
+    class PV_WBW
+    {
+        public static string PV_Folder = "";
+
+        public static void SetFolderPath(string path)
+        {
+            PV_Folder = path;
+        }
+
+        /*
+         * PV_WBW Module Function
+         */
+        public static void PV_WBW_RemoveLevelContents(int level)
+        {
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(PV_Folder);
+
+            XmlNodeList nl = doc.SelectNodes("//PV_WBW/LEVEL" + level.ToString() + "/CONTENT_LIST");
+            XmlNode node = nl[0];
+
+            // When LEVEL or CONTENT_LIST is absent, node is null and this line throws
+            // NullReferenceException.
+            node.RemoveAll();
+
+            doc.Save(PV_Folder);
+
+        }
+
+        /*
+         * PV_WBW Module Function
+         */
+        public static void PV_WBW_UpdateContent(int level, List<String> SentenceList)
+        {
+            // The file is cleared and saved before the reload, so the new Content elements replace
+            // the old ones.
+            PV_WBW_RemoveLevelContents(level);
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(PV_Folder);
+
+            XmlNode root = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString() + "/CONTENT_LIST");
+            
+            foreach (string item in SentenceList)
+            {
+                // Each item must be Sentence^Answer1^Answer2. Fewer parts throw after the clear
+                // has already been saved.
+                string[] strData = item.Split(Main.chrSeparators);
+                XmlNode node = root;
+                XmlElement myElement = (XmlElement)doc.CreateElement("Content");
+               
+                myElement.SetAttribute("Sentence", strData[0]);
+                myElement.SetAttribute("Answer1", strData[1]);
+                myElement.SetAttribute("Answer2", strData[2]);
+
+                node.AppendChild(myElement);
+
+            }
+
+            doc.Save(PV_Folder);
+
+        }
+
+        /*
+         * PV_WBW Module Function
+         */
+        public static void PV_WMW_UpdateLevelParameter(int level, string pList)
+        {
+
+            char[] chrSeparators = { ',' };
+            // pList is "AppearTime,PassScore,FPDistanceFrom,FPDistanceTo"; at least four values
+            // are needed.
+            string[] list = pList.Split(chrSeparators);
+            
+            XmlDocument doc = new XmlDocument();
+            doc.Load(PV_Folder);
+
+            XmlNode root = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString());
+            // The first child of LEVEL holds the settings. A missing LEVEL throws
+            // NullReferenceException.
+            XmlElement element = (XmlElement)root.FirstChild;
+            element.SetAttribute("AppearTime", list[0]);
+            element.SetAttribute("PassScore", list[1]);
+            element.SetAttribute("FPDistanceFrom", list[2]);
+            element.SetAttribute("FPDistanceTo", list[3]);
+
+            doc.Save(PV_Folder);
+            
+        }
+
+        /*
+         * PV_WBW Module Function
+         */
+        public static List<string> PV_WBW_GetLevelContents(int level)
+        {
+            List<string> list = new List<string>();
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(PV_Folder);
+
+            XmlNode root = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString());
+            
+            if(root != null)
+            {
+                XmlNode node = root.FirstChild;
+                // Settings are joined in the same order PV_WMW_UpdateLevelParameter reads them.
+                list.Add(node.Attributes["AppearTime"].Value.ToString() + "," + node.Attributes["PassScore"].Value.ToString() + "," + node.Attributes["FPDistanceFrom"].Value.ToString()
+                    + "," + node.Attributes["FPDistanceTo"].Value.ToString());
+                
+                XmlNode nl = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString() + "/CONTENT_LIST");
+
+                foreach (XmlElement childNode in nl)
+                    list.Add(childNode.Attributes[0].Value + "^" + childNode.Attributes[1].Value + "^" + childNode.Attributes[2].Value);
+            }
+
+            return list;
+        }
+    }
+}

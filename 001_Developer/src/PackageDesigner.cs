@@ -1,0 +1,96 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+
+namespace Developer
+{
+    /// <summary>
+    /// All methods load the whole file at PKG_File, edit it and save it back, so SetFolderPath must
+    /// be called first.
+    /// </summary>
+    class PackageDesigner
+    {
+        // Set Folder path
+        public static void SetFolderPath(string path)
+        {
+            PKG_File = path;
+        }
+
+        // Removes all the contents in PACKAGE unordered list
+        public static void PKG_RemoveContents()
+        {
+            XmlDocument xDoc = new XmlDocument();
+            xDoc.Load(PKG_File);
+
+            XmlNodeList nList = xDoc.SelectNodes("//PACKAGE");
+            XmlNode node = nList[0];
+            // RemoveAll drops the attributes of PACKAGE as well as its Module children.
+            node.RemoveAll();
+
+            // Save changes
+            xDoc.Save(PKG_File);
+        }
+
+        // Removes all contents and update them with a new contents' list send from developer system
+        public static void PKG_UpdateContent(List<string> contentList)
+        {
+            // Remove old content list
+            PKG_RemoveContents();
+
+            // Initialize xml document
+            XmlDocument xDoc = new XmlDocument();
+            // Reload only after PKG_RemoveContents, which has already saved the emptied file. A
+            // document loaded earlier would still hold the old modules.
+            xDoc.Load(PKG_File);
+
+            // Select a node in the file and store
+            XmlNode xPackage = xDoc.SelectSingleNode("//PACKAGE");
+
+            // Set delimiter
+            char[] delimiterChars = { ',' };
+            string[] splitString;
+
+            if (xPackage == null)
+                return;
+
+            int index = 1;
+            foreach (string item in contentList)
+            {
+                // Each item is "Type,Level", e.g. "PV,3" gives Type="PV" and Level="3". An item
+                // without a comma throws here. Idx restarts at 1 on every update.
+                splitString = item.Split(delimiterChars);
+                XmlNode parentNode = xPackage;
+                XmlElement mNode = xDoc.CreateElement("Module");
+                mNode.SetAttribute("Idx", index.ToString());
+                mNode.SetAttribute("Type", splitString[0]);
+                mNode.SetAttribute("Level", splitString[1]);
+                parentNode.AppendChild(mNode);
+                index++;
+            }
+            xDoc.Save(PKG_File);
+        }
+
+        // Collect the content list
+        public static List<string> PKG_GetContents()
+        {
+            List<string> cList = new List<string>();
+            XmlDocument xDoc = new XmlDocument();
+            xDoc.Load(PKG_File);
+
+            XmlNode xPackage = xDoc.SelectSingleNode("//PACKAGE");
+            if (xPackage != null)
+            {
+                foreach (XmlElement xNodeRoot in xPackage)
+                {
+                    // Attributes are read by position, relying on the Idx, Type, Level order
+                    // written by PKG_UpdateContent. The result has the same "Type,Level" form that
+                    // method takes.
+                    cList.Add(xNodeRoot.Attributes[1].Value + "," + xNodeRoot.Attributes[2].Value); // Store the type and its level
+                }
+            }
+            return cList;
+        }
+
+        public static string PKG_File = "";
+    }
+}
