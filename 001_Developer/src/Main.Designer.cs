@@ -302,6 +302,195 @@ namespace Developer
         #endregion
         #endregion
 
+        #region Methods in SPD
+
+        private void btn_SPD_Load_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() != DialogResult.OK) return;
+
+            if (System.IO.File.Exists(folderBrowserDialog.SelectedPath + "\\SPD.xml"))
+            {
+                this.SPD_Folder = folderBrowserDialog.SelectedPath;
+                SBS_SPD_RT.SetFolderPath(folderBrowserDialog.SelectedPath + "\\SPD.xml", "SPDRD", 1);
+
+                this.btn_SPD_LevelDown.Enabled = true;
+                this.btn_SPD_LevelUp.Enabled = true;
+                this.cb_SPD_Level.Enabled = true;
+                this.cb_SPD_Level.SelectedIndex = 0;
+                this.btn_SPD_Remove.Enabled = true;
+                this.btn_SPD_Add.Enabled = true;
+                this.btn_SPD_Save.Enabled = true;
+
+                SPD_ShowLevelContents(cb_SPD_Level.SelectedIndex + 1);
+
+                lbl_SPD_FolderPath.Text = this.SPD_Folder;
+
+                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+
+                config.AppSettings.Settings["SPDRDFile"].Value = folderBrowserDialog.SelectedPath;
+
+                config.Save(ConfigurationSaveMode.Modified);
+
+                ConfigurationManager.RefreshSection("appSettings");
+            }
+            else
+            {
+                MessageBox.Show("SPD.xml file not found in the selected folder", "Developer Module");
+            }
+        }
+
+        private void btn_SPD_Save_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                Convert.ToInt32(tb_SPD_HighlightWord.Text);
+                Convert.ToInt32(tb_SPD_HighlightTime.Text);
+                Convert.ToInt32(tb_SPD_HighlightSpeed.Text);
+                Convert.ToInt32(tb_SPD_Margin.Text);
+                Convert.ToInt32(tb_SPD_HighlightWidth.Text);
+                var val = Convert.ToInt32(tb_SPD_QuestionCount.Text);
+                if (!(val >= 1 && val <= 10))
+                {
+                    MessageBox.Show("Question Count (SPD Mode) must be between 1 and 10", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
+            catch
+            {
+                MessageBox.Show("Please enter only numerical value in the text boxes", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            SBS_SPD_RT.UpdateParameter(cb_SPD_Level.SelectedIndex + 1, tb_SPD_HighlightWord.Text + "," + tb_SPD_HighlightTime.Text + "," +
+                tb_SPD_HighlightSpeed.Text + "," + tb_SPD_Margin.Text + "," + tb_SPD_HighlightWidth.Text + "," + tb_SPD_QuestionCount.Text, 1);
+
+            List<string> content = new List<string>();
+
+            bool saveStatus = true;
+            foreach (DataGridViewRow dr in dgrid_SPDRD_QAList.Rows)
+            {
+                if (dr.Cells[0].Value != null)
+                {
+                    if (dr.Cells[1].Value != null && dr.Cells[2].Value != null && dr.Cells[3].Value != null && dr.Cells[4].Value != null)
+                    {
+                        string lineitem = dr.Cells[0].Value.ToString() + "^" + dr.Cells[1].Value.ToString() + "^" +
+                                             dr.Cells[2].Value.ToString() + "^" + dr.Cells[3].Value.ToString() +
+                                             "^" + dr.Cells[4].Value.ToString();
+                        lineitem = lineitem.Replace('"', '~');
+                        lineitem = lineitem.Replace("~", "'");
+                        content.Add(lineitem);
+                    }
+                    else
+                        saveStatus = false;
+                }
+            }
+
+            if (!saveStatus)
+                MessageBox.Show("At least one row of data was not saved because some cells are empty");
+
+            if (lbox_SPD_PassageList.SelectedItem != null)
+                SBS_SPD_RT.UpdateQA(lbox_SPD_PassageList.SelectedItem.ToString(), cb_SPD_Level.SelectedIndex + 1, content, 1);
+        }
+
+        private void btn_SPD_LevelDown_Click(object sender, EventArgs e)
+        {
+            if (cb_SPD_Level.SelectedIndex < 39) cb_SPD_Level.SelectedIndex += 1;
+        }
+
+        private void btn_SPD_LevelUp_Click(object sender, EventArgs e)
+        {
+            if (cb_SPD_Level.SelectedIndex > 0) cb_SPD_Level.SelectedIndex -= 1;
+        }
+
+        private void cb_SPD_Level_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            SPD_ShowLevelContents(cb_SPD_Level.SelectedIndex + 1);
+        }
+
+        public void SPD_ShowLevelContents(int level)
+        {
+            lbox_SPD_PassageList.Items.Clear();
+            tb_SPD_PassageContent.Clear();
+            tb_SPD_NewFileName.Text = "";
+            dgrid_SPDRD_QAList.Rows.Clear();
+
+            var contents = SBS_SPD_RT.ShowLevelContents(level, 1);
+
+            char[] chrSeparators = { ',' };
+            int counter = 0;
+            foreach (string content in contents)
+            {
+                if (counter == 0)
+                {
+                    string[] strSentence = content.Split(chrSeparators, StringSplitOptions.RemoveEmptyEntries);
+                    tb_SPD_HighlightWord.Text = strSentence[0];
+                    tb_SPD_HighlightTime.Text = strSentence[1];
+                    tb_SPD_HighlightSpeed.Text = strSentence[2];
+                    tb_SPD_Margin.Text = strSentence[3];
+                    tb_SPD_HighlightWidth.Text = strSentence[4];
+                    tb_SPD_QuestionCount.Text = strSentence[5];
+                }
+                else
+                {
+                    lbox_SPD_PassageList.Items.Add(content);
+                }
+                counter++;
+            }
+        }
+
+        private void btn_SPD_Add_Click(object sender, EventArgs e)
+        {
+            if (tb_SPD_NewFileName.Text != "")
+            {
+                if (lbox_SPD_PassageList.FindString(tb_SPD_NewFileName.Text) < 0)
+                {
+                    SBS_SPD_RT.AddNewPassage(tb_SPD_NewFileName.Text, cb_SPD_Level.SelectedIndex + 1, 1);
+
+                    SPD_ShowLevelContents(cb_SPD_Level.SelectedIndex + 1);
+                }
+                else
+                {
+                    MessageBox.Show("Filename already exist in the list", "Developer Module");
+                }
+            }
+            else
+            {
+                MessageBox.Show("Please enter a filename", "Developer Module");
+            }
+        }
+
+        private void btn_SPD_Remove_Click(object sender, EventArgs e)
+        {
+            if (lbox_SPD_PassageList.SelectedItem != null)
+            {
+                SBS_SPD_RT.RemovePassages(lbox_SPD_PassageList.SelectedItem.ToString(), cb_SPD_Level.SelectedIndex + 1, 1);
+                SPD_ShowLevelContents(cb_SPD_Level.SelectedIndex + 1);
+            }
+            else
+            {
+                MessageBox.Show("Please select an item from the list", "Developer Module");
+            }
+        }
+
+        private void lbox_SPD_PassageList_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (lbox_SPD_PassageList.SelectedItem != null)
+            {
+                tb_SPD_PassageContent.Text = SBS_SPD_RT.DisplayPassageContents(lbox_SPD_PassageList.SelectedItem.ToString(), cb_SPD_Level.SelectedIndex + 1, 1);
+
+                tb_SPD_NewFileName.Text = lbox_SPD_PassageList.SelectedItem.ToString();
+
+                dgrid_SPDRD_QAList.Rows.Clear();
+                foreach (string content in SBS_SPD_RT.DisplayPassageQA(tb_SPD_NewFileName.Text, cb_SPD_Level.SelectedIndex + 1, 1))
+                {
+                    string[] strSentence = content.Split(chrSeparators);
+                    dgrid_SPDRD_QAList.Rows.Add(strSentence[0], strSentence[1], strSentence[2], strSentence[3], strSentence[4]);
+                }
+            }
+        }
+
+        #endregion
+
         #region Methods in RT
 
         public void RT_ClearAllDisplays()
@@ -341,8 +530,6 @@ namespace Developer
                 config.Save(ConfigurationSaveMode.Modified);
 
                 ConfigurationManager.RefreshSection("appSettings");
-
-                ConfigurationManager.AppSettings.Set("RTFile", folderBrowserDialog.SelectedPath);
             }
             else
             {

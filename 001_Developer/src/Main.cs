@@ -263,6 +263,109 @@ namespace Developer
             tb_PV_SBS_PsgContent.Text = SBS_SPD_RT.DisplayPassageContents(filename, cb_PV_Level.SelectedIndex + 1, 0);
 
         }
+        private void PV_SBS_ShowLevelContents(int level)
+        {
+            lbox_PV_SBS_Passage.Items.Clear();
+            tb_PV_SBS_PsgContent.Text = "";
+            dgrid_PV_SBS_QAList.Rows.Clear();
+            List<String> contents = SBS_SPD_RT.ShowLevelContents(level, 0);
+            for (int iLoop = 0; iLoop < contents.Count; iLoop++)
+            {
+                if (iLoop == 0)
+                {
+                    // AppearTime,PassScore,WordCount,Margin
+                    String[] words = contents[0].Split(',');
+                    tb_PV_SBS_AppearTime.Text = words[0];
+                    tb_PV_SBS_PassScore.Text = words[1];
+                    tb_PV_SBS_WordCount.Text = words[2];
+                    tb_PV_SBS_Margin.Text = words[3];
+                }
+                else
+                    lbox_PV_SBS_Passage.Items.Add(contents[iLoop]);
+            }
+        }
+
+        private void PV_WBW_ShowLevelContents(int level)
+        {
+            dgrid_PV_WBW_Sentence.Rows.Clear();
+            List<String> contents = PV_WBW.PV_WBW_GetLevelContents(level);
+            for (int iLoop = 0; iLoop < contents.Count; iLoop++)
+            {
+                if (iLoop == 0)
+                {
+                    // AppearTime,PassScore,FPDistanceFrom,FPDistanceTo
+                    String[] words = contents[0].Split(',');
+                    tb_PV_WBW_AppearTime.Text = words[0];
+                    tb_PV_WBW_PassScore.Text = words[1];
+                    tb_PV_WBW_FocalDistanceFrom.Text = words[2];
+                    tb_PV_WBW_FocalDistanceTo.Text = words[3];
+                }
+                else
+                {
+                    String[] words = contents[iLoop].Split(chrSeparators);
+                    dgrid_PV_WBW_Sentence.Rows.Add(words[0], words[1], words[2]);
+                }
+            }
+        }
+
+        private void PV_SBS_AddNewPassage(String name)
+        {
+            if (lbox_PV_SBS_Passage.FindString(name) < 0)
+            {
+                SBS_SPD_RT.AddNewPassage(name, cb_PV_Level.SelectedIndex + 1, 0);
+                PV_SBS_ShowLevelContents(cb_PV_Level.SelectedIndex + 1);
+            }
+            else
+                MessageBox.Show("Filename already exist in the list", "Developer Module");
+        }
+
+        private bool PV_WBW_DataGridNoNullCell()
+        {
+            // The last row is left out, since in an editable grid it is the empty new-row entry.
+            for (int iLoop = 0; iLoop < dgrid_PV_WBW_Sentence.Rows.Count - 1; iLoop++)
+            {
+                if (dgrid_PV_WBW_Sentence.Rows[iLoop].Cells[0].Value == null ||
+                    dgrid_PV_WBW_Sentence.Rows[iLoop].Cells[1].Value == null ||
+                    dgrid_PV_WBW_Sentence.Rows[iLoop].Cells[2].Value == null)
+                {
+                    return false;
+                }
+            }
+
+            return true;
+        }
+
+        private void btn_PV_Load_Click(object sender, EventArgs e)
+        {
+            if (folderBrowserDialog.ShowDialog() != DialogResult.OK)
+                return;
+            String filename = folderBrowserDialog.SelectedPath;
+            if (System.IO.File.Exists(filename + "\\SBS.xml") &&
+                System.IO.File.Exists(filename + "\\WBW.xml"))
+            {
+                SBS_SPD_RT.SetFolderPath(filename + "\\SBS.xml", "PV_SBS", 0);
+                PV_WBW.SetFolderPath(filename + "\\WBW.xml");
+                PV_Folder = filename;
+                cb_PV_Level.Enabled = true;
+                btn_PV_LevelDown.Enabled = true;
+                btn_PV_LevelUp.Enabled = true;
+                cb_PV_Level.SelectedIndex = 0;
+                btn_PV_Save.Enabled = true;
+                btn_PV_SBS_Add.Enabled = true;
+                btn_PV_WBW_Remove.Enabled = true;
+                btn_PV_SBS_Remove.Enabled = true;
+                PV_SBS_ShowLevelContents(cb_PV_Level.SelectedIndex + 1);
+                PV_WBW_ShowLevelContents(cb_PV_Level.SelectedIndex + 1);
+                lbl_PV_FolderPath.Text = filename;
+                Configuration cfg = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                cfg.AppSettings.Settings["PVFile"].Value = filename;
+                cfg.Save(ConfigurationSaveMode.Modified);
+                ConfigurationManager.RefreshSection("appSettings");
+            }
+            else
+                MessageBox.Show("SBS.xml & WBW.xml files not found in the selected folder", "Developer Module");
+        }
+
         // =============HANDLERS FOR PACKAGE DESIGNER====================
         // ==============================================================
 
@@ -300,10 +403,9 @@ namespace Developer
                 Configuration cfg = System.Configuration.ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                 cfg.AppSettings.Settings["PackageFile"].Value = openFileDialog.FileName;
                 cfg.Save(ConfigurationSaveMode.Modified);
-                // RefreshSection makes later AppSettings reads take the saved file. Set also
-                // updates the in-memory copy right away.
+                // RefreshSection makes later AppSettings reads take the saved file; the
+                // AppSettings collection itself is read-only.
                 ConfigurationManager.RefreshSection("appSettings");
-                ConfigurationManager.AppSettings.Set("PackageFile", openFileDialog.FileName);
             }
         }
 
@@ -607,6 +709,11 @@ namespace Developer
         }
 
         // ==================Common handlers=================
+        public void PKG_ClearAllDisplays()
+        {
+            lv_PACKAGE_Content.Items.Clear();
+        }
+
         public void SV_SYM_ClearAllDisplays()
         {
             tb_SV_SYM_AppearTime.Text = "";
@@ -677,7 +784,6 @@ namespace Developer
                 cfg.AppSettings.Settings["SVFile"].Value = folderBrowserDialog.SelectedPath;
                 cfg.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");
-                ConfigurationManager.AppSettings.Set("SVFile", folderBrowserDialog.SelectedPath);
             }
             else
                 MessageBox.Show("SVQA.xml & SVSYM.xml files not found in the selected folder", "Developer Module");
