@@ -16,14 +16,20 @@ namespace Tests
     static class Ui
     {
         public static readonly List<string> Shown = new List<string>();
+        /// <summary>Runs on every tick, before the dialogs are answered: the test's own user.</summary>
+        public static Action Tick;
+        /// <summary>Fills a dialog in before its OK is pressed.</summary>
+        public static Action<Form> Fill;
         static Timer timer;
 
         public static void Start()
         {
             Shown.Clear();
+            Tick = null;
+            Fill = null;
             if (timer != null) timer.Dispose();
             timer = new Timer { Interval = 50 };
-            timer.Tick += delegate { CloseDialogs(); };
+            timer.Tick += delegate { if (Tick != null) Tick(); CloseDialogs(); };
             timer.Start();
         }
 
@@ -31,9 +37,11 @@ namespace Tests
         {
             foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
             {
-                if (!form.Modal) continue;
+                if (!form.Modal || form is CallaNo.PV || form is CallaNo.Report) continue;
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null) Shown.Add((string)text.GetValue(form));
+                if (form is EvoReader.Notice) Shown.Add(Get<Label>(form, "lbl_Message").Text);
+                if (Fill != null) Fill(form);
                 Button ok = Find(form, "OK");
                 if (ok != null && ok.Enabled) ok.PerformClick(); else form.Close();
             }

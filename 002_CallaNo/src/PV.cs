@@ -1223,10 +1223,11 @@ namespace CallaNo
 
             // Material is reloaded when none is loaded or the loaded set starts above the needed
             // level. The check below shows LevelAdvance and reloads when the user has moved past
-            // the loaded level.
+            // the loaded level. Past the package's end the level is 0, which has no material to
+            // read: nothing then matches and the type becomes "End".
             if (ReadData.pd.Count == 0)
                 ReadData.ReadPVMaterial(pgmData.level, TestMode.Regular);
-            else if (ReadData.pd[0].Level > pgmData.level)
+            else if (ReadData.pd[0].Level > pgmData.level && pgmData.level > 0)
                 ReadData.ReadPVMaterial( pgmData.level, TestMode.Regular);
 
             if (ReadData.pd.Count > 0)
