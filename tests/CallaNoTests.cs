@@ -130,5 +130,270 @@ namespace Tests
             Assert.Contains("Congratulations Tester,\nyou have reached level 2.", Ui.Shown);
             Assert.Equal("You have finished all the training material of this program.", Ui.Shown.Last());
         }
+
+        [Fact]
+        public void Training_RefusesAnUnknownUser()
+        {
+            Ui.Call(MainFor("Nobody"), "btn_Training_Click");
+
+            Assert.Equal(new[] { "No progress file for user 'Nobody' in the Users folder" }, Ui.Shown);
+            Assert.Null(OpenPV());
+        }
+
+        void WriteDateFile(DateTime firstRun)
+        {
+            string encrypted = Encrytion.EncryptText(firstRun.Ticks.ToString(), Locker.GetHDDSerialNumber("C"));
+            File.WriteAllBytes(dateFile, Encoding.ASCII.GetBytes(encrypted + "\0"));
+        }
+
+        [Fact]
+        public void Start_FirstRunStartsTheTrialAndAnExpiredRunNeedsAValidCode()
+        {
+            using (Form first = Program.StartForm())
+                Assert.IsType<CallaNo.Main>(first);
+            Assert.Equal(Locker.RunTypes.Trial, Locker.Status);
+            Assert.Equal(0, Locker.CheckRemainingTrialDays());
+
+            WriteDateFile(DateTime.Now.AddDays(-(Locker.DefDays + 1)));
+            Ui.Fill = form =>
+            {
+                foreach (TextBox box in form.Controls.OfType<TextBox>()) box.Text = "123456789012";
+            };
+
+            Assert.Null(Program.StartForm());
+            Assert.Equal(Locker.RunTypes.Expired, Locker.Status);
+            Assert.Equal(new[] { "The registration code is not valid" }, Ui.Shown);
+        }
+
+        [Theory]
+        [InlineData(0, Locker.RunTypes.Trial)]
+        [InlineData(10, Locker.RunTypes.Trial)]
+        [InlineData(11, Locker.RunTypes.Expired)]
+        public void Start_TrialLastsDefDaysFromTheFirstRun(int daysAgo, Locker.RunTypes status)
+        {
+            WriteDateFile(DateTime.Now.AddDays(-daysAgo));
+            Ui.Fill = form => form.Close();
+
+            Form start = Program.StartForm();
+
+            Assert.Equal(status, Locker.Status);
+            Assert.Equal(status == Locker.RunTypes.Trial, start != null);
+        }
+
+        [Fact]
+        public void ReadingTest_TimesThePassageAndStoresSpeedAndScore()
+        {
+            string summary = "";
+            Ui.Tick = () =>
+            {
+                PV pv = OpenPV();
+                if (pv == null) return;
+                Ui.Get<CheckBox>(pv, "cb_AutoAdvance").Checked = false;
+                if (Ui.Get<int>(pv, "RTState") == 70) summary = Ui.Get<RichTextBox>(pv, "tb_SPDRD").Text;
+                if (Ui.Get<int>(pv, "state") == 6010) pv.Close(); else Answer(pv);
+            };
+
+            Ui.Call(MainFor("Tester"), "btn_ReadingTest_Click");
+
+            XmlElement report = Reports().Single();
+            Assert.Equal("READING TEST", report.GetAttribute("Module"));
+            int wpm = int.Parse(report.GetAttribute("Result")) / 1000;
+            Assert.Equal(100, int.Parse(report.GetAttribute("Result")) % 1000);
+            Assert.True(wpm > 0);
+            Assert.Contains("Reading Speed : " + wpm + " Word Per Minute", summary);
+            Assert.Contains("Time needed to finish reading : 0 min ", summary);
+            Assert.Equal("1", ProgressIdx());
+        }
+
+        [Fact]
+        public void QuickTest_PlaysRandomMaterialOfTheLevelAndShowsTheAverage()
+        {
+            string before = File.ReadAllText(UserFile);
+            List<int> levels = new List<int>();
+            string average = "";
+            Ui.Tick = () =>
+            {
+                PV pv = OpenPV();
+                if (pv == null) return;
+                levels.Add(Ui.Get<ReadData.PV_Data>(pv, "curData").Level);
+                average = Ui.Get<Label>(pv, "lbl_InfoScore").Text;
+                if (Ui.Get<int>(pv, "totalQuickTest") == 3) pv.Close(); else Answer(pv);
+            };
+            CallaNo.Main main = MainFor("");
+            Ui.Get<NumericUpDown>(main, "nm_Level").Value = 2;
+
+            Ui.Call(main, "btn_QuickTest_Click");
+
+            Assert.Equal(2, levels.Where(l => l > 0).Distinct().Single());
+            Assert.Equal(16 - 3, ReadData.pd.Count);
+            Assert.InRange(double.Parse(average), 66.0, 100.0);
+            Assert.Equal(before, File.ReadAllText(UserFile));
+            Assert.Single(Directory.GetFiles(Path.Combine(Root, "Users")));
+        }
+
+        static string Report(string module, int level, int result, string passage = "p")
+        {
+            return "<Report Module=\"" + module + "\" Level=\"" + level + "\" DateTime=\"" + DateTime.Today.ToShortDateString() +
+                "\" Result=\"" + result + "\" PassageName=\"" + passage + "\" />";
+        }
+
+        [Fact]
+        public void Report_ShowsTotalsListAndPagedChart()
+        {
+            WriteUser(string.Concat(Enumerable.Range(1, 45).Select(i => Report("PV - WBW", 1, i)))
+                + Report("READING TEST", 2, 250080) + Report("READING TEST", 2, 150060), 40, 2);
+            List<string> seen = new List<string>();
+            Ui.Tick = () =>
+            {
+                CallaNo.Report report = Application.OpenForms.OfType<CallaNo.Report>().FirstOrDefault();
+                if (report == null) return;
+                Ui.Tick = null;
+                foreach (string label in new[] { "lbl_TotalTest", "lbl_Level", "lbl_Score", "lbl_AveReadSpeed", "lbl_FastReadSpeed" })
+                    seen.Add(Ui.Get<Label>(report, label).Text);
+                seen.Add(Ui.Get<ListView>(report, "lv_Overall").Items.Count.ToString());
+                Ui.Find(report, "More >").PerformClick();
+                seen.Add(report.Width.ToString());
+                Ui.Get<ComboBox>(report, "cb_ReportProgram").SelectedIndex = 1;
+                foreach (string button in new[] { "btn_Generate", "btn_Next", "btn_Next", "btn_Prev" })
+                {
+                    Ui.Get<Button>(report, button).PerformClick();
+                    seen.Add(Ui.Get<Label>(report, "lbl_CurSet").Text);
+                }
+                object[,] data = (object[,])Ui.Get<AxMSChart20Lib.AxMSChart>(report, "m_Chart").ChartData;
+                seen.Add(Enumerable.Range(1, 20).Select(i => (int)data[i, 1]).Where(v => v > 0).Distinct().Count().ToString());
+                Ui.Find(report, "< Less").PerformClick();
+                seen.Add(report.Width.ToString());
+                report.Close();
+            };
+
+            Ui.Call(MainFor("Tester"), "btn_Report_Click");
+
+            Assert.Equal(new[] { "Total Tests : 47", "Current Level : 2", "Average Score : " + ((45 * 46 / 2 + 80 + 60) / 47.0).ToString("0.0") + "%",
+                "Average Read Speed : 200 WPM", "Fastest Read Speed : 250 WPM", "47", "1074",
+                "Showing : 1 to 20 of 45", "Showing : 21 to 40 of 45", "Showing : 26 to 45 of 45", "Showing : 6 to 25 of 45",
+                "20", "402" }, seen);
+        }
+
+        [Fact]
+        public void Encryptions_GiveBackTheTextTheyWereGiven()
+        {
+            string text = "636489216000000000";
+            string key = Locker.GetHDDSerialNumber("C");
+
+            Assert.NotEqual(text, Encryption.Encrypt(text, "0123456789abcdef"));
+            Assert.Equal(text, Encryption.Decrypt(Encryption.Encrypt(text, "0123456789abcdef"), "0123456789abcdef"));
+            Assert.Equal(text, EncryptionHelper.DecryptMD5(EncryptionHelper.EncryptMD5(text)));
+            Assert.Equal(text, Encrytion.DecryptText(Encrytion.EncryptText(text, key), key));
+        }
+
+        [Fact]
+        public void AnswerArrangements_PutTheFirstAnswerOnEveryRow()
+        {
+            using (PV pv = new PV())
+            {
+                List<int> firstRows = new List<int>();
+                for (int i = 0; i < 40; i++)
+                {
+                    List<int> four = (List<int>)Ui.Call(pv, "GetAnswerArrangements", 4);
+                    Assert.Equal(new[] { 182, 258, 334, 410 }, four.OrderBy(y => y));
+                    firstRows.Add(four[0]);
+                }
+                Assert.Equal(new[] { 182, 258, 334, 410 }, firstRows.Distinct().OrderBy(y => y));
+                Assert.Equal(new[] { 182, 258, 334 }, ((List<int>)Ui.Call(pv, "GetAnswerArrangements", 3)).OrderBy(y => y));
+            }
+        }
+
+        [Fact]
+        public void RandomSymbols_TakeDistinctSymbolsAndLeaveTheRest()
+        {
+            using (PV pv = new PV())
+            {
+                string taken = (string)Ui.Call(pv, "GetRandomSymbols", "ABCDEFGHJK", 4);
+                string rest = Ui.Get<string>(pv, "remainingSymbols");
+
+                Assert.Equal(4, taken.Distinct().Count());
+                Assert.Equal("ABCDEFGHJK", string.Concat((taken + rest).OrderBy(c => c)));
+                Assert.Equal(2, ((string)Ui.Call(pv, "GetRandomSymbols", "XYZ", 5)).Length);
+            }
+        }
+
+        [Fact]
+        public void ReadPVMaterial_ReadsTheModulesOfTheTestParameter()
+        {
+            ReadData.SetFilePath(Path.Combine(Root, "Contents"));
+            ReadData.OpenFiles();
+            ReadData.SetTestParameter("0,WBW,SBS,QA,SYM,HIGHLIGHT,MARGIN,RT");
+
+            ReadData.ReadPVMaterial(1, TestMode.QuickTest);
+
+            Assert.Equal(new[] { "PV - WBW", "PV - WBW", "PV - WBW", "PV - SBS", "PV - SBS", "SV - QA", "SV - QA", "SV - QA", "SV - QA", "SV - QA",
+                "SV - SYMBOL", "SV - SYMBOL", "SPDRD - MARGIN", "SPDRD - HIGHLIGHT", "READING TEST", "READING TEST" }, ReadData.pd.Select(d => d.Type));
+            ReadData.PV_Data wbw = ReadData.pd[0], sbs = ReadData.pd[3], sym = ReadData.pd[10], spd = ReadData.pd[12];
+            Assert.Equal("The cat sleeps on the warm mat^The dog runs in the cold rain^A bird sings in the tall tree", wbw.WBWData);
+            Assert.Equal(new[] { 500, 60, 20, 60 }, new[] { wbw.AppearTime, wbw.PassScore, wbw.FocalDistanceFrom, wbw.FocalDistanceTo });
+            Assert.Equal("sbs_1_river", sbs.SBSFilePath);
+            Assert.Equal("Where does the river start?^High in the hills^In a city park^Under the sea^In a deep cave", sbs.SBS_QA[0]);
+            Assert.Equal("Arial,ABCDEFGHJK", sym.SYMData);
+            Assert.Equal(new[] { 3, 300, 100, 5, 10, 2 }, new[] { spd.HighlightWord, spd.HighlightTime, spd.HighlightSpeed, spd.Margin, spd.HighlightWidth, spd.QuestionCount });
+
+            ReadData.SetTestParameter("0,WBW,0,0,0,0,0,0");
+            ReadData.ReadPVMaterial(2, TestMode.QuickTest);
+            Assert.Equal(3, ReadData.pd.Count);
+            ReadData.ReadPVMaterial(2, TestMode.Regular);
+            Assert.Equal(new[] { "rt_2_moon", "rt_2_cycling" }, ReadData.pd.Skip(3).Select(d => d.RTFilePath));
+        }
+
+        [Fact]
+        public void UserProgress_KeepsIndexUsedPassagesAndAverage()
+        {
+            WriteUser(Report("PV - WBW", 1, 80, "We walk") + Report("READING TEST", 1, 250060, "rt_1_owl") + Report("SV - QA", 1, 40, "")
+                + "<Report Module=\"PV - SBS\" Level=\"1\" DateTime=\"" + DateTime.Today.ToShortDateString() + "\" Result=\"100\" />", 5, 1);
+
+            Assert.Equal(5, UserProgress.GetProgramIdx("Tester"));
+            Assert.Equal((80 + 60 + 40 + 100) / 4.0, UserProgress.GetAverageScore());
+            Assert.Equal(new[] { "We walk", "rt_1_owl" }, UserProgress.GetAllUsedPassages("Tester"));
+            UserProgress.ProgramData next = UserProgress.GetProgramType(9);
+            Assert.Equal("PV - SBS,2", next.module + "," + next.level);
+            Assert.Equal(",0", UserProgress.GetProgramType(15).module + "," + UserProgress.GetProgramType(15).level);
+
+            UserProgress.UpdateUserProgress("Tester", -1, 5);
+            Assert.Equal(6, UserProgress.GetProgramIdx("Tester"));
+            Assert.Equal(1, UserProgress.userData.highestLevel);
+            Assert.False(UserProgress.ConfirmUserFile("Nobody"));
+        }
+
+        [Fact]
+        public void Report_PagingStaysInsideTheResults()
+        {
+            WriteUser(string.Concat(Enumerable.Range(1, 5).Select(i => Report("SV - QA", 1, 20 * i))));
+            using (CallaNo.Report report = new CallaNo.Report())
+            {
+                report.ShowReport("Tester");
+                Label shown = Ui.Get<Label>(report, "lbl_CurSet");
+                Ui.Call(report, "btn_Generate_Click");
+                Assert.Equal("No record", shown.Text);
+
+                Ui.Get<ComboBox>(report, "cb_ReportProgram").SelectedIndex = 3;
+                Ui.Call(report, "btn_Generate_Click");
+                Assert.Equal("Showing : 1 to 5 of 5", shown.Text);
+                Ui.Call(report, "btn_Next_Click");
+                Ui.Call(report, "btn_Prev_Click");
+                Assert.Equal("Showing : 1 to 5 of 5", shown.Text);
+                object[,] data = (object[,])Ui.Get<AxMSChart20Lib.AxMSChart>(report, "m_Chart").ChartData;
+                Assert.Equal(new object[] { 20, 40, 60, 80, 100, 0 }, Enumerable.Range(1, 6).Select(i => data[i, 1]));
+            }
+        }
+
+        [Fact]
+        public void TripleDESEncrypt_GivesTheFirstTwelveHexDigitsOfTheFullCode()
+        {
+            string full = TripleDESEncrypt.Encrypt("user@example.com", "1A2B3C4D", true);
+
+            Assert.Equal(32, full.Length);
+            Assert.Equal(full.Substring(0, 12), TripleDESEncrypt.Encrypt("user@example.com", "1A2B3C4D", false));
+            Assert.Equal(full, TripleDESEncrypt.Encrypt("user@example.com", "1A2B3C4D0123456789012345", true));
+            Assert.NotEqual(full, TripleDESEncrypt.Encrypt("user@example.org", "1A2B3C4D", true));
+            Assert.Equal("", TripleDESEncrypt.Encrypt("", "1A2B3C4D", false));
+        }
     }
 }

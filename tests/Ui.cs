@@ -21,10 +21,12 @@ namespace Tests
         /// <summary>Fills a dialog in before its OK is pressed.</summary>
         public static Action<Form> Fill;
         static Timer timer;
+        static readonly List<Form> answered = new List<Form>();
 
         public static void Start()
         {
             Shown.Clear();
+            answered.Clear();
             Tick = null;
             Fill = null;
             if (timer != null) timer.Dispose();
@@ -37,13 +39,15 @@ namespace Tests
         {
             foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
             {
-                if (!form.Modal || form is CallaNo.PV || form is CallaNo.Report) continue;
+                if (!form.Modal || form is CallaNo.PV || form is CallaNo.Report || answered.Contains(form)) continue;
+                answered.Add(form);
                 FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                 if (text != null) Shown.Add((string)text.GetValue(form));
                 if (form is EvoReader.Notice) Shown.Add(Get<Label>(form, "lbl_Message").Text);
                 if (Fill != null) Fill(form);
                 Button ok = Find(form, "OK");
-                if (ok != null && ok.Enabled) ok.PerformClick(); else form.Close();
+                // Pressed after this tick returns, so that a dialog it opens is answered in turn
+                if (ok != null && ok.Enabled) form.BeginInvoke(new Action(ok.PerformClick)); else form.Close();
             }
         }
 

@@ -829,8 +829,8 @@ namespace CallaNo
             {
                 Random r1 = new Random();
                 Random r2 = new Random();
-                pos1 = r1.Next(digits-1);
-                pos2 = r2.Next(digits-1);
+                pos1 = r1.Next(digits);
+                pos2 = r2.Next(digits);
                 if (pos1 == pos2)
                 {
                     i--;

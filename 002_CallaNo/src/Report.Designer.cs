@@ -297,10 +297,14 @@ namespace CallaNo
             // 
             this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList1.Images.SetKeyName(0, "Left.png");
-            this.imageList1.Images.SetKeyName(1, "Right.png");
-            this.imageList1.Images.SetKeyName(2, "Left2.png");
-            this.imageList1.Images.SetKeyName(3, "Right2.png");
+            // The key names need the images of the stream, and the art is missing from Report.resx.
+            if (this.imageList1.Images.Count == 4)
+            {
+                this.imageList1.Images.SetKeyName(0, "Left.png");
+                this.imageList1.Images.SetKeyName(1, "Right.png");
+                this.imageList1.Images.SetKeyName(2, "Left2.png");
+                this.imageList1.Images.SetKeyName(3, "Right2.png");
+            }
             // 
             // btn_Next
             // 
