@@ -51,8 +51,8 @@ namespace CallaNo
 
         public Registration()
         {
-            Button btn_OK = new Button { Text = "OK", Location = new Point(160, 110) };
-            Button btn_Cancel = new Button { Text = "Cancel", Location = new Point(245, 110), DialogResult = DialogResult.Cancel };
+            Button btn_OK = new Button { Text = "OK", Location = new Point(190, 110) };
+            Button btn_Cancel = new Button { Text = "Cancel", Location = new Point(275, 110), DialogResult = DialogResult.Cancel };
             btn_OK.Click += btn_OK_Click;
             Controls.AddRange(new Control[] {
                 new Label { Text = "The trial period has ended. Please enter your registration.", Location = new Point(15, 15), AutoSize = true },
@@ -60,7 +60,7 @@ namespace CallaNo
                 new Label { Text = "Code", Location = new Point(15, 78), AutoSize = true }, tb_Code, btn_OK, btn_Cancel });
             AcceptButton = btn_OK;
             CancelButton = btn_Cancel;
-            ClientSize = new Size(340, 145);
+            ClientSize = new Size(370, 145);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             Text = "Registration";
