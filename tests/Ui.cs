@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
@@ -37,7 +38,7 @@ namespace Tests
 
         static void CloseDialogs()
         {
-            foreach (Form form in new List<Form>(Application.OpenForms.Cast()))
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!form.Modal || form is CallaNo.PV || form is CallaNo.Report || answered.Contains(form)) continue;
                 answered.Add(form);
@@ -49,11 +50,6 @@ namespace Tests
                 // Pressed after this tick returns, so that a dialog it opens is answered in turn
                 if (ok != null && ok.Enabled) form.BeginInvoke(new Action(ok.PerformClick)); else form.Close();
             }
-        }
-
-        static IEnumerable<Form> Cast(this FormCollection forms)
-        {
-            foreach (Form f in forms) yield return f;
         }
 
         public static Button Find(Control parent, string text)
