@@ -364,29 +364,7 @@ namespace Developer
             SBS_SPD_RT.UpdateParameter(cb_SPD_Level.SelectedIndex + 1, tb_SPD_HighlightWord.Text + "," + tb_SPD_HighlightTime.Text + "," +
                 tb_SPD_HighlightSpeed.Text + "," + tb_SPD_Margin.Text + "," + tb_SPD_HighlightWidth.Text + "," + tb_SPD_QuestionCount.Text, 1);
 
-            List<string> content = new List<string>();
-
-            bool saveStatus = true;
-            foreach (DataGridViewRow dr in dgrid_SPDRD_QAList.Rows)
-            {
-                if (dr.Cells[0].Value != null)
-                {
-                    if (dr.Cells[1].Value != null && dr.Cells[2].Value != null && dr.Cells[3].Value != null && dr.Cells[4].Value != null)
-                    {
-                        string lineitem = dr.Cells[0].Value.ToString() + "^" + dr.Cells[1].Value.ToString() + "^" +
-                                             dr.Cells[2].Value.ToString() + "^" + dr.Cells[3].Value.ToString() +
-                                             "^" + dr.Cells[4].Value.ToString();
-                        lineitem = lineitem.Replace('"', '~');
-                        lineitem = lineitem.Replace("~", "'");
-                        content.Add(lineitem);
-                    }
-                    else
-                        saveStatus = false;
-                }
-            }
-
-            if (!saveStatus)
-                MessageBox.Show("At least one row of data was not saved because some cells are empty");
+            List<string> content = QAGridRows(dgrid_SPDRD_QAList);
 
             if (lbox_SPD_PassageList.SelectedItem != null)
                 SBS_SPD_RT.UpdateQA(lbox_SPD_PassageList.SelectedItem.ToString(), cb_SPD_Level.SelectedIndex + 1, content, 1);
@@ -560,10 +538,20 @@ namespace Developer
 
             SBS_SPD_RT.UpdateParameter(cb_RT_Level.SelectedIndex + 1, tb_RT_QuestionCount.Text, 2);
 
+            List<string> content = QAGridRows(dgrid_RT_QAList);
+
+            if(lbox_RT_PassageList.SelectedItem != null)
+                SBS_SPD_RT.UpdateQA(lbox_RT_PassageList.SelectedItem.ToString(), cb_RT_Level.SelectedIndex + 1, content, 2);
+        }
+
+        // The question rows of an SPD or RT grid as "Q^A1^A2^A3^A4"; rows with an empty cell are
+        // left out, with a message.
+        private List<string> QAGridRows(DataGridView grid)
+        {
             List<string> content = new List<string>();
 
             bool saveStatus = true;
-            foreach (DataGridViewRow dr in dgrid_RT_QAList.Rows)
+            foreach (DataGridViewRow dr in grid.Rows)
             {
                 if (dr.Cells[0].Value != null)
                 {
@@ -584,8 +572,7 @@ namespace Developer
             if(!saveStatus)
                 MessageBox.Show("At least one row of data was not saved because some cells are empty");
 
-            if(lbox_RT_PassageList.SelectedItem != null)
-                SBS_SPD_RT.UpdateQA(lbox_RT_PassageList.SelectedItem.ToString(), cb_RT_Level.SelectedIndex + 1, content, 2);
+            return content;
         }
 
         private void btn_RT_LevelDown_Click(object sender, EventArgs e)
