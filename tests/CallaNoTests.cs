@@ -220,7 +220,7 @@ namespace Tests
                 if (Ui.Get<int>(pv, "totalQuickTest") == 3) pv.Close(); else Answer(pv);
             };
             CallaNo.Main main = MainFor("");
-            Ui.Get<NumericUpDown>(main, "nm_Level").Value = 2;
+            Ui.Get<ComboBox>(main, "cb_Level").SelectedIndex = 1;
 
             Ui.Call(main, "btn_QuickTest_Click");
 
@@ -229,6 +229,62 @@ namespace Tests
             Assert.InRange(double.Parse(average), 66.0, 100.0);
             Assert.Equal(before, File.ReadAllText(UserFile));
             Assert.Single(Directory.GetFiles(Path.Combine(Root, "Users")));
+        }
+
+        [Fact]
+        public void QuickTest_AsksEveryQADrillItsQuestions()
+        {
+            ReadData.SetFilePath(Path.Combine(Root, "Contents"));
+            ReadData.OpenFiles();
+            ReadData.SetTestParameter("0,0,0,QA,0,0,0,0");
+            ReadData.ReadPVMaterial(1, TestMode.QuickTest);
+            Dictionary<int, int> asked = new Dictionary<int, int>();
+            Ui.Tick = () =>
+            {
+                PV open = OpenPV();
+                if (open == null) return;
+                if (Ui.Get<int>(open, "state") == 4100)
+                    asked[Ui.Get<int>(open, "totalQuickTest")] = Ui.Get<List<string>>(open, "selectedQAList").Count;
+                Answer(open);
+            };
+
+            using (PV pv = new PV())
+            {
+                pv.SetCurUser("");
+                pv.SetMode(TestMode.QuickTest);
+                pv.ShowDialog();
+            }
+
+            Assert.Equal(new[] { 2, 2, 2, 2, 2 }, asked.Values);
+        }
+
+        [Fact]
+        public void RandomPicks_CanDrawTheLastEntry()
+        {
+            WriteUser(Report("READING TEST", 1, 100100, "rt_1_owl") + Report("READING TEST", 1, 100100, "rt_1_bread"));
+            UserProgress.ConfirmUserFile("Tester");
+            using (PV pv = new PV())
+            {
+                HashSet<string> next = new HashSet<string>();
+                HashSet<int> drawn = new HashSet<int>();
+                pv.SetCurUser("Tester");
+                pv.RunReadTest();
+                for (int i = 0; i < 40; i++)
+                {
+                    pv.GetNextUserMaterial();
+                    next.Add(Ui.Get<ReadData.PV_Data>(pv, "curData").passageName);
+                }
+                for (int i = 0; i < 40; i++)
+                {
+                    ReadData.pd.Clear();
+                    ReadData.pd.Add(new ReadData.PV_Data { Level = 1 });
+                    ReadData.pd.Add(new ReadData.PV_Data { Level = 2 });
+                    pv.GetRandomMaterial();
+                    drawn.Add(Ui.Get<ReadData.PV_Data>(pv, "curData").Level);
+                }
+                Assert.Equal(new[] { "rt_1_bread", "rt_1_owl" }, next.OrderBy(n => n));
+                Assert.Equal(new[] { 1, 2 }, drawn.OrderBy(l => l));
+            }
         }
 
         static string Report(string module, int level, int result, string passage = "p")
@@ -365,7 +421,8 @@ namespace Tests
         [Fact]
         public void Report_PagingStaysInsideTheResults()
         {
-            WriteUser(string.Concat(Enumerable.Range(1, 5).Select(i => Report("SV - QA", 1, 20 * i))));
+            // Results of another level between them, so that the sort by level has to keep the order
+            WriteUser(string.Concat(Enumerable.Range(1, 5).Select(i => string.Concat(Enumerable.Repeat(Report("PV - SBS", 2, i), 3)) + Report("SV - QA", 1, 20 * i))));
             using (CallaNo.Report report = new CallaNo.Report())
             {
                 report.ShowReport("Tester");

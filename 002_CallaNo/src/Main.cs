@@ -15,7 +15,7 @@ namespace CallaNo
         public static char[] powerSeparators = { '^' };
 
         private TextBox tb_UserName;
-        private NumericUpDown nm_Level;
+        private ComboBox cb_Level;
 
         public Main()
         {
@@ -25,10 +25,13 @@ namespace CallaNo
         private void InitializeComponent()
         {
             tb_UserName = new TextBox { Location = new Point(100, 20), Width = 180 };
-            nm_Level = new NumericUpDown { Location = new Point(100, 55), Width = 60, Minimum = 1, Maximum = 40 };
+            cb_Level = new ComboBox { Location = new Point(100, 55), Width = 60, DropDownStyle = ComboBoxStyle.DropDownList };
+            for (int level = 1; level <= 40; level++)
+                cb_Level.Items.Add(level.ToString());
+            cb_Level.SelectedIndex = 0;
             Controls.AddRange(new Control[] {
                 new Label { Text = "User name", Location = new Point(15, 23), AutoSize = true }, tb_UserName,
-                new Label { Text = "Level", Location = new Point(15, 58), AutoSize = true }, nm_Level,
+                new Label { Text = "Level", Location = new Point(15, 58), AutoSize = true }, cb_Level,
                 NewButton("Training", 15, btn_Training_Click), NewButton("Reading Test", 155, btn_ReadingTest_Click),
                 NewButton("Quick Test", 295, btn_QuickTest_Click), NewButton("Report", 435, btn_Report_Click) });
             ClientSize = new Size(565, 140);
@@ -79,7 +82,7 @@ namespace CallaNo
             ReadData.SetFilePath(Application.StartupPath + "\\Contents");
             ReadData.OpenFiles();
             ReadData.SetTestParameter("0,WBW,SBS,QA,SYM,HIGHLIGHT,MARGIN,RT");
-            ReadData.ReadPVMaterial((int)nm_Level.Value, TestMode.QuickTest);
+            ReadData.ReadPVMaterial(cb_Level.SelectedIndex + 1, TestMode.QuickTest);
             PV pv = new PV();
             pv.SetCurUser("");
             pv.SetMode(TestMode.QuickTest);

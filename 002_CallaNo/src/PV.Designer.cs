@@ -300,6 +300,7 @@ namespace CallaNo
             this.lbl_SV_Question.Size = new System.Drawing.Size(24, 21);
             this.lbl_SV_Question.TabIndex = 1;
             this.lbl_SV_Question.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.lbl_SV_Question.UseCompatibleTextRendering = true;
             // 
             // lbl_SubModuleType
             // 
@@ -570,7 +571,9 @@ namespace CallaNo
             // PV
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // PV places its lists, labels and answers in pixels (PV.cs), so its layout is not
+            // scaled by font: a wider system font would move the controls under them.
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.ClientSize = new System.Drawing.Size(799, 600);

@@ -578,6 +578,11 @@ namespace CallaNo
             List<string> randomList = new List<string>();
             List<string> testList = new List<string>();
 
+            // The quick test removes each drawn entry from ReadData.pd, so it asks from the QA
+            // entries that the constructor kept.
+            if (curMode == TestMode.QuickTest)
+                testList.AddRange(allQAList);
+            else
             for (int i = 0; i < ReadData.pd.Count; i++)
             {
                 ReadData.PV_Data data = ReadData.pd[i];
@@ -1266,7 +1271,7 @@ namespace CallaNo
                 int curRandom = 0;
                 if (levelPassages.Count > 0)
                 {
-                    curRandom = random.Next(levelPassages.Count - 1);
+                    curRandom = random.Next(levelPassages.Count);
                     curData = levelPassages[curRandom];
                     
                     if (module.Contains("SPDRD"))
@@ -1274,7 +1279,7 @@ namespace CallaNo
                 }
                 else if (levelAndNotReadPassages.Count > 0)
                 {
-                    curRandom = random.Next(levelAndNotReadPassages.Count - 1);
+                    curRandom = random.Next(levelAndNotReadPassages.Count);
                     curData = levelAndNotReadPassages[curRandom];
                     
                     if (module.Contains("SPDRD"))
@@ -1294,7 +1299,7 @@ namespace CallaNo
             Random random = new Random();
             if (ReadData.pd.Count > 0)
             {
-                int curRandom = random.Next(ReadData.pd.Count - 1);
+                int curRandom = random.Next(ReadData.pd.Count);
                 curData = ReadData.pd[curRandom];
                 // Quick test removes each drawn passage from ReadData.pd so it is not repeated. An
                 // empty pd ends the session.

@@ -66,15 +66,9 @@ namespace CallaNo
             if (UserProgress.userData.resultList == null)
                 return result;
             
-            // The assignment copies only the reference, so Sort reorders
-            // UserProgress.userData.resultList itself. The list view's numbering then follows
-            // whatever order the list has afterwards.
-            List<UserProgress.ResultData> sortedData = UserProgress.userData.resultList;
-            
-            sortedData.Sort(delegate(UserProgress.ResultData d1, UserProgress.ResultData d2)
-            {
-                return d1.Level.CompareTo(d2.Level);
-            });
+            // A copy ordered by level; OrderBy is stable, so results of one level keep the order
+            // of the user file, and UserProgress.userData.resultList stays as it is.
+            List<UserProgress.ResultData> sortedData = UserProgress.userData.resultList.OrderBy(d => d.Level).ToList();
             
             for (Int32 i = 0; i <= sortedData.Count - 1; i++)
             {
