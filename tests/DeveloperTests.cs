@@ -119,6 +119,12 @@ namespace Tests
             Assert.Equal("PV - SBS", list.Items[7].Text);       // after the seven level 1 rows
             Assert.Equal("PV - WBW", list.Items[8].Text);
             Assert.Contains("New material added at location 8", Ui.Shown);
+
+            Get<ComboBox>("cb_PACKAGE_Module").SelectedItem = "READING TEST";
+            Get<ComboBox>("cb_PACKAGE_Level").SelectedItem = "3";   // above every row: at the end
+            Ui.Call(main, "btn_PACKAGE_Add_Click");
+            Assert.Equal("READING TEST", list.Items[15].Text);
+            Assert.Contains("New material added at location 16", Ui.Shown);
         }
 
         [Fact]
@@ -131,10 +137,10 @@ namespace Tests
             Ui.Call(main, "btn_PV_LevelDown_Click");
             ListBox passages = Get<ListBox>("lbox_PV_SBS_Passage");
             Assert.Equal(new[] { "sbs_2_bees", "sbs_2_bridge" }, Items(passages));
-            Get<TextBox>("tb_PV_SBS_NewPassageName").Text = "sbs_2_new";
+            Get<TextBox>("tb_PV_SBS_NewPassageName").Text = "sbs_2_bee";     // begins sbs_2_bees
             Ui.Call(main, "btn_PV_SBS_Add_Click");
             Assert.Equal(3, passages.Items.Count);
-            passages.SelectedItem = "sbs_2_new";
+            passages.SelectedItem = "sbs_2_bee";
             Ui.Call(main, "btn_PV_SBS_Remove_Click");
             Assert.Equal(2, passages.Items.Count);
 
@@ -162,7 +168,7 @@ namespace Tests
         }
 
         [Theory]
-        [InlineData("tb_PV_SBS_AppearTime", "0")]
+        [InlineData("tb_PV_SBS_AppearTime", "101", "Focal Point Move Speed (SBS Mode) must be between 1 and 100 mm/s")]
         [InlineData("tb_PV_SBS_Margin", "101")]
         [InlineData("tb_PV_SBS_PassScore", "0")]
         [InlineData("tb_PV_SBS_WordCount", "11")]
@@ -172,7 +178,7 @@ namespace Tests
         [InlineData("tb_PV_WBW_FocalDistanceFrom", "61")]
         [InlineData("tb_PV_WBW_PassScore", "101")]
         [InlineData("tb_PV_SBS_WordCount", "three")]
-        public void PV_SaveRefusesAValueOutOfRange(string box, string value)
+        public void PV_SaveRefusesAValueOutOfRange(string box, string value, string message = null)
         {
             Open();
             Load("btn_PV_Load_Click");
@@ -183,6 +189,7 @@ namespace Tests
             Ui.Call(main, "btn_PV_Save_Click");
 
             Assert.Single(Ui.Shown);
+            if (message != null) Assert.Equal(message, Ui.Shown[0]);
             Assert.Equal(sbs, Xml("SBS.xml"));
             Assert.Equal(wbw, Xml("WBW.xml"));
         }
@@ -275,11 +282,12 @@ namespace Tests
             Ui.Call(main, "btn_" + prefix + "_LevelDown_Click");
             ListBox passages = Get<ListBox>("lbox_" + prefix + "_PassageList");
             Assert.Equal(level2, Items(passages));
-            Get<TextBox>("tb_" + prefix + "_NewFileName").Text = "new_passage";
+            string added = level2[0].Substring(0, level2[0].Length - 1);      // begins a listed name
+            Get<TextBox>("tb_" + prefix + "_NewFileName").Text = added;
             Ui.Call(main, "btn_" + prefix + "_Add_Click");
             passages.SelectedItem = level2[0];
             Ui.Call(main, "btn_" + prefix + "_Remove_Click");
-            Assert.Equal(new[] { level2[1], "new_passage" }, Items(passages));
+            Assert.Equal(new[] { level2[1], added }, Items(passages));
 
             passages.SelectedItem = level2[1];
             Assert.StartsWith(start, Get<TextBox>("tb_" + prefix + "_PassageContent").Text);
@@ -292,7 +300,7 @@ namespace Tests
             Assert.Empty(Ui.Shown);
             Assert.Equal("3", SBS_SPD_RT.ShowLevelContents(2, type)[0].Split(',').Last());
             Assert.EndsWith("^edited^" + qa.Rows[2].Cells[4].Value, SBS_SPD_RT.DisplayPassageQA(level2[1], 2, type)[2]);
-            Assert.Equal(new[] { level2[1], "new_passage" }, SBS_SPD_RT.ShowLevelContents(2, type).Skip(1));
+            Assert.Equal(new[] { level2[1], added }, SBS_SPD_RT.ShowLevelContents(2, type).Skip(1));
         }
 
         [Fact]
@@ -308,6 +316,8 @@ namespace Tests
         public void RT_LoadEditPassagesAndSave()
         {
             Passages("RT", "dgrid_RT_QAList", 2, new[] { "rt_2_moon", "rt_2_cycling" }, "Cycling to work");
+            Ui.Call(main, "btn_RT_LevelDown_Click");                     // level 3 has no passages
+            Assert.Equal(1, Get<DataGridView>("dgrid_RT_QAList").Rows.Count);
         }
 
         [Fact]

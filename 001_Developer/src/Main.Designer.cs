@@ -420,7 +420,7 @@ namespace Developer
         {
             if (tb_SPD_NewFileName.Text != "")
             {
-                if (lbox_SPD_PassageList.FindString(tb_SPD_NewFileName.Text) < 0)
+                if (lbox_SPD_PassageList.FindStringExact(tb_SPD_NewFileName.Text) < 0)
                 {
                     SBS_SPD_RT.AddNewPassage(tb_SPD_NewFileName.Text, cb_SPD_Level.SelectedIndex + 1, 1);
 
@@ -477,6 +477,7 @@ namespace Developer
             lbox_RT_PassageList.Items.Clear();
             tb_RT_PassageContent.Clear();
             tb_RT_NewFileName.Text = "";
+            dgrid_RT_QAList.Rows.Clear();
         }
 
 
@@ -630,7 +631,7 @@ namespace Developer
         {
             if (tb_RT_NewFileName.Text != "")
             {
-                if (lbox_RT_PassageList.FindString(tb_RT_NewFileName.Text) < 0)
+                if (lbox_RT_PassageList.FindStringExact(tb_RT_NewFileName.Text) < 0)
                 {
                     SBS_SPD_RT.AddNewPassage(tb_RT_NewFileName.Text, cb_RT_Level.SelectedIndex + 1, 2);
 

@@ -310,7 +310,7 @@ namespace Developer
 
         private void PV_SBS_AddNewPassage(String name)
         {
-            if (lbox_PV_SBS_Passage.FindString(name) < 0)
+            if (lbox_PV_SBS_Passage.FindStringExact(name) < 0)
             {
                 SBS_SPD_RT.AddNewPassage(name, cb_PV_Level.SelectedIndex + 1, 0);
                 PV_SBS_ShowLevelContents(cb_PV_Level.SelectedIndex + 1);
@@ -431,10 +431,11 @@ namespace Developer
             {
                 if (lv_PACKAGE_Content.SelectedItems.Count == 0)
                 {
-                    int insertIndex = -1;
+                    int insertIndex = lv_PACKAGE_Content.Items.Count;
                     int levelOrder;
                     // Without a selected row, the new row goes before the first row whose level is
-                    // higher than the chosen level. This keeps the list in level order. Example:
+                    // higher than the chosen level, or at the end when there is none. This keeps
+                    // the list in level order. Example:
                     // levels 1, 3, 5 and chosen level 3 gives insertIndex 2, shown as location 3.
                     for (int iLoop = 0; iLoop < lv_PACKAGE_Content.Items.Count; iLoop++)
                     {
@@ -591,7 +592,7 @@ namespace Developer
                 int val = Convert.ToInt32(tb_PV_SBS_AppearTime.Text);
                 if (val < 1 || val > 100)
                 {
-                    MessageBox.Show("Focal Point Move Speed (SBS Mode) must be between 1 and 300 mm/s", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show("Focal Point Move Speed (SBS Mode) must be between 1 and 100 mm/s", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 val = Convert.ToInt32(tb_PV_SBS_Margin.Text);
