@@ -40,14 +40,19 @@ namespace Tests
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!form.Modal || form is CallaNo.PV || form is CallaNo.Report || answered.Contains(form)) continue;
-                answered.Add(form);
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null) Shown.Add((string)text.GetValue(form));
-                if (form is EvoReader.Notice) Shown.Add(Get<Label>(form, "lbl_Message").Text);
-                if (Fill != null) Fill(form);
+                // A press does nothing on a dialog not yet shown, or one disabled under another
+                if (!form.Modal || form is CallaNo.PV || form is CallaNo.Report || !form.Visible || !form.Enabled) continue;
+                if (!answered.Contains(form))
+                {
+                    answered.Add(form);
+                    FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null) Shown.Add((string)text.GetValue(form));
+                    if (form is EvoReader.Notice) Shown.Add(Get<Label>(form, "lbl_Message").Text);
+                    if (Fill != null) Fill(form);
+                }
                 Button ok = Find(form, "OK");
-                // Pressed after this tick returns, so that a dialog it opens is answered in turn
+                // Pressed after this tick returns, so that a dialog it opens is answered in turn;
+                // a dialog still open on a later tick is pressed again
                 if (ok != null && ok.Enabled) form.BeginInvoke(new Action(ok.PerformClick)); else form.Close();
             }
         }
