@@ -114,7 +114,19 @@ namespace Tests
         [Fact]
         public void Training_RunsThePackageInOrderAndRecordsEachDrill()
         {
-            Ui.Tick = () => { PV pv = OpenPV(); if (pv != null) Answer(pv); };
+            // Passages with a line break after each sentence, and what each drill shows of them
+            foreach (string passage in Directory.GetFiles(Path.Combine(Root, "Contents", "SPDRD")))
+                File.WriteAllText(passage, File.ReadAllText(passage).Replace(". ", ".\r\n"));
+            string speedLines = "";
+            List<bool> fourthAnswerShown = new List<bool>();
+            Ui.Tick = () =>
+            {
+                PV pv = OpenPV();
+                if (pv == null) return;
+                if (Ui.Get<int>(pv, "state") == 3100) fourthAnswerShown.Add(Ui.Get<RadioButton>(pv, "rb_Answer4").Visible);
+                if (Ui.Get<ReadData.PV_Data>(pv, "curData").Type?.StartsWith("SPDRD") == true) speedLines += string.Concat(Ui.Get<List<string>>(pv, "SPDRDLine"));
+                Answer(pv);
+            };
 
             Ui.Call(MainFor("Tester"), "btn_Training_Click");
 
@@ -129,6 +141,9 @@ namespace Tests
                 Ui.Shown.Where(s => s.StartsWith("Next module")).Take(6));
             Assert.Contains("Congratulations Tester,\nyou have reached level 2.", Ui.Shown);
             Assert.Equal("You have finished all the training material of this program.", Ui.Shown.Last());
+            Assert.Equal(new[] { true }, fourthAnswerShown.Distinct());
+            Assert.Contains("life. The pupils", speedLines);
+            Assert.DoesNotMatch(@"\.[A-Z]", speedLines);
         }
 
         [Fact]
@@ -184,10 +199,12 @@ namespace Tests
         public void ReadingTest_TimesThePassageAndStoresSpeedAndScore()
         {
             string summary = "";
+            Form timerWindow = null;
             Ui.Tick = () =>
             {
                 PV pv = OpenPV();
                 if (pv == null) return;
+                timerWindow = Ui.Get<Form>(pv, "ReadTestDlg");
                 Ui.Get<CheckBox>(pv, "cb_AutoAdvance").Checked = false;
                 if (Ui.Get<int>(pv, "RTState") == 70) summary = Ui.Get<RichTextBox>(pv, "tb_SPDRD").Text;
                 if (Ui.Get<int>(pv, "state") == 6010) pv.Close(); else Answer(pv);
@@ -203,6 +220,7 @@ namespace Tests
             Assert.Contains("Reading Speed : " + wpm + " Word Per Minute", summary);
             Assert.Contains("Time needed to finish reading : 0 min ", summary);
             Assert.Equal("1", ProgressIdx());
+            Assert.True(timerWindow.IsDisposed);
         }
 
         [Fact]
@@ -317,6 +335,9 @@ namespace Tests
                 }
                 object[,] data = (object[,])Ui.Get<AxMSChart20Lib.AxMSChart>(report, "m_Chart").ChartData;
                 seen.Add(Enumerable.Range(1, 20).Select(i => (int)data[i, 1]).Where(v => v > 0).Distinct().Count().ToString());
+                Ui.Get<ComboBox>(report, "cb_ReportProgram").SelectedIndex = 0;     // fewer results than that page
+                Ui.Get<Button>(report, "btn_Generate").PerformClick();
+                seen.Add(Ui.Get<Label>(report, "lbl_CurSet").Text);
                 Ui.Find(report, "< Less").PerformClick();
                 seen.Add(report.Width.ToString());
                 report.Close();
@@ -327,7 +348,7 @@ namespace Tests
             Assert.Equal(new[] { "Total Tests : 47", "Current Level : 2", "Average Score : " + ((45 * 46 / 2 + 80 + 60) / 47.0).ToString("0.0") + "%",
                 "Average Read Speed : 200 WPM", "Fastest Read Speed : 250 WPM", "47", "1074",
                 "Showing : 1 to 20 of 45", "Showing : 21 to 40 of 45", "Showing : 26 to 45 of 45", "Showing : 6 to 25 of 45",
-                "20", "402" }, seen);
+                "20", "Showing : 1 to 2 of 2", "402" }, seen);
         }
 
         [Fact]
@@ -392,6 +413,9 @@ namespace Tests
             Assert.Equal("Arial,ABCDEFGHJK", sym.SYMData);
             Assert.Equal(new[] { 3, 300, 100, 5, 10, 2 }, new[] { spd.HighlightWord, spd.HighlightTime, spd.HighlightSpeed, spd.Margin, spd.HighlightWidth, spd.QuestionCount });
 
+            ReadData.ReadPVMaterial(41, TestMode.Regular);      // a level the files do not hold
+            Assert.Empty(ReadData.pd);
+
             ReadData.SetTestParameter("0,WBW,0,0,0,0,0,0");
             ReadData.ReadPVMaterial(2, TestMode.QuickTest);
             Assert.Equal(3, ReadData.pd.Count);
@@ -422,13 +446,20 @@ namespace Tests
         public void Report_PagingStaysInsideTheResults()
         {
             // Results of another level between them, so that the sort by level has to keep the order
-            WriteUser(string.Concat(Enumerable.Range(1, 5).Select(i => string.Concat(Enumerable.Repeat(Report("PV - SBS", 2, i), 3)) + Report("SV - QA", 1, 20 * i))));
+            WriteUser(string.Concat(Enumerable.Range(1, 5).Select(i => string.Concat(Enumerable.Repeat(Report("PV - SBS", 2, i), 3)) + Report("SV - QA", 1, 20 * i)))
+                + string.Concat(Enumerable.Repeat(Report("PV - SBS", 2, 9), 6)));
             using (CallaNo.Report report = new CallaNo.Report())
             {
                 report.ShowReport("Tester");
                 Label shown = Ui.Get<Label>(report, "lbl_CurSet");
                 Ui.Call(report, "btn_Generate_Click");
                 Assert.Equal("No record", shown.Text);
+
+                Ui.Get<ComboBox>(report, "cb_ReportProgram").SelectedIndex = 2;     // 21 results: a page of 20, then the last
+                Ui.Call(report, "btn_Generate_Click");
+                Assert.Equal("Showing : 1 to 20 of 21", shown.Text);
+                Ui.Call(report, "btn_Next_Click");
+                Assert.Equal("Showing : 2 to 21 of 21", shown.Text);
 
                 Ui.Get<ComboBox>(report, "cb_ReportProgram").SelectedIndex = 3;
                 Ui.Call(report, "btn_Generate_Click");

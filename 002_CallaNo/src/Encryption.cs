@@ -15,7 +15,7 @@ namespace CallaNo
             //  AES 128-bit (16-byte) key, CBC mode
             crypt.CryptAlgorithm = "aes";
             crypt.CipherMode = "cbc";
-            crypt.KeyLength = 16;
+            crypt.KeyLength = 128;
             crypt.PaddingScheme = 3;
             crypt.EncodingMode = "hex";
 
@@ -43,7 +43,7 @@ namespace CallaNo
             //  AES 128-bit (16-byte) key, CBC mode
             crypt.CryptAlgorithm = "aes";
             crypt.CipherMode = "cbc";
-            crypt.KeyLength = 16;
+            crypt.KeyLength = 128;
             crypt.PaddingScheme = 3;
             crypt.EncodingMode = "hex";
 

@@ -88,6 +88,8 @@ namespace CallaNo
         bool bRunReadTest = false;
 
         ReadTestCountDown ReadTestDlg = new ReadTestCountDown();
+        // One generator for every draw: generators made within the same tick share their seed.
+        Random rand = new Random();
 
         /// <summary>
         /// timer2 runs State() every 10 ms from creation, and timer4 blinks the prompt labels.
@@ -326,7 +328,7 @@ namespace CallaNo
         /// <summary>
         /// Splits the passage into words and packs them into lines of at most 72 characters. Each
         /// word is followed by a space, and that space counts toward the limit. Line breaks in the
-        /// passage are removed first, so the packing alone decides where lines end. Example: a
+        /// passage become spaces first, so the packing alone decides where lines end. Example: a
         /// 70-character line cannot take a 3-letter word, since 70 + 3 + 1 &gt; 72.
         /// </summary>
         private void ReadSPDMaterialIntoLines(int Margin )
@@ -338,7 +340,7 @@ namespace CallaNo
             
 
             passage = passage.Replace("\r", "");
-            passage = passage.Replace("\n", "");
+            passage = passage.Replace("\n", " ");
             material = passage.Split(spaceSeparators, System.StringSplitOptions.None );
             int lineCount=0;
             int wordIndex = 0;
@@ -609,12 +611,11 @@ namespace CallaNo
             {
                 cnt++;
 
-                Random rand = new Random();
                 random = rand.Next(testList.Count);
-                if (random > 0)
+                if (testList.Count > 0)
                 {
-                    selectedQAList.Add(testList[random-1]);
-                    testList.RemoveAt(random-1);
+                    selectedQAList.Add(testList[random]);
+                    testList.RemoveAt(random);
                 }
             }
             while (selectedQAList.Count < curData.QuestionCount && cnt< curData.QuestionCount*50 );
@@ -645,13 +646,10 @@ namespace CallaNo
             // tries. With QuestionCount 0 no answers are returned.
             while (randomList.Count>0 && cnt<curData.QuestionCount*200)
             {
-                Random rand = new Random();
                 int random = rand.Next(randomList.Count);
-                if (random == 0)
-                    random = 1;
                 cnt++;
-                outputList.Add(randomList[random-1]);
-                randomList.RemoveAt(random-1);          
+                outputList.Add(randomList[random]);
+                randomList.RemoveAt(random);          
                 
             }
             return outputList;
@@ -792,7 +790,6 @@ namespace CallaNo
             {
                 cnt++;
 
-                Random rand = new Random();
                 position = rand.Next(symbolList.Length);
 
                 if (position >= symbolList.Length)
@@ -832,10 +829,8 @@ namespace CallaNo
 
             for (int i = 1; i <= digits * 3; i++)
             {
-                Random r1 = new Random();
-                Random r2 = new Random();
-                pos1 = r1.Next(digits);
-                pos2 = r2.Next(digits);
+                pos1 = rand.Next(digits);
+                pos2 = rand.Next(digits);
                 if (pos1 == pos2)
                 {
                     i--;
@@ -905,7 +900,6 @@ namespace CallaNo
             {
                 cnt++;
 
-                Random rand = new Random();
                 
                 randomPosition = rand.Next(symbol.Length);
                 
@@ -932,7 +926,6 @@ namespace CallaNo
             {
                 cnt++;
 
-                Random rand = new Random();
                 
                 randomPosition = rand.Next(remainingSymbols.Length);
                 
@@ -962,7 +955,6 @@ namespace CallaNo
             {
                 cnt++;
 
-                Random rand = new Random();
 
                 randomPosition = rand.Next(symbolOut.Length);
                 symbolCharacter = symbolOut.Substring(randomPosition, 1);
@@ -1828,7 +1820,7 @@ namespace CallaNo
                     rb_Answer1.Visible = true;
                     rb_Answer2.Visible = true;
                     rb_Answer3.Visible = true;
-                    rb_Answer4.Visible = false;
+                    rb_Answer4.Visible = true;
 
                     bContinue = false;
                     bRetry = false;
@@ -2365,7 +2357,7 @@ namespace CallaNo
 
         /// <summary>
         /// Timers are stopped and disposed so no further tick runs State() or a drill while the
-        /// form closes. ReadTestDlg is a separate modeless window opened with Show, so it is hidden
+        /// form closes. ReadTestDlg is a separate modeless window opened with Show, so it is closed
         /// here as well.
         /// </summary>
         private void PV_FormClosing(object sender, FormClosingEventArgs e)
@@ -2380,7 +2372,7 @@ namespace CallaNo
             timer4.Dispose();
 
             if (ReadTestDlg.Visible)
-                ReadTestDlg.Visible = false;
+                ReadTestDlg.Close();
         }
 
         private void button1_Click(object sender, EventArgs e)

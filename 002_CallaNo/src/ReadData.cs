@@ -253,9 +253,12 @@ namespace CallaNo
             if (type == contentType.SPDRD) tmp_spdrd = SPDRDDoc.SelectSingleNode("//SPDRD/LEVEL" + level.ToString() + "/CONTENT_LIST");
             else tmp_spdrd = RTDoc.SelectSingleNode("//RT/LEVEL" + level.ToString() + "/CONTENT_LIST");
 
-            foreach (XmlElement node in tmp_spdrd)
+            if (tmp_spdrd != null)
             {
-                if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value.ToString());
+                foreach (XmlElement node in tmp_spdrd)
+                {
+                    if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value.ToString());
+                }
             }
 
             return list;
@@ -496,9 +499,12 @@ namespace CallaNo
             List<string> list = new List<string>();
             XmlNode tmp = SBSDoc.SelectSingleNode("//PV_SBS/LEVEL" + level.ToString() + "/CONTENT_LIST");
 
-            foreach (XmlElement node in tmp)
+            if (tmp != null)
             {
-                if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value.ToString());
+                foreach (XmlElement node in tmp)
+                {
+                    if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value.ToString());
+                }
             }
 
             return list;
@@ -534,9 +540,12 @@ namespace CallaNo
             List<string> symbolist = new List<string>();
 
             XmlNode tmp = SVSYMDoc.SelectSingleNode("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");
-            foreach (XmlElement node in tmp)
+            if (tmp != null)
             {
-                symbolist.Add(node.Attributes[0].Value + "," + node.Attributes[1].Value);
+                foreach (XmlElement node in tmp)
+                {
+                    symbolist.Add(node.Attributes[0].Value + "," + node.Attributes[1].Value);
+                }
             }
 
             return symbolist;

@@ -297,13 +297,15 @@ namespace CallaNo
         private void btn_Generate_Click(object sender, EventArgs e)
         {
             List<Int32> resultData = GetSingleLevelData(moduleName[cb_ReportProgram.SelectedIndex]);
-            // This redraws the page that ends at chartMaxIdx, or the first page when chartMaxIdx
-            // is 21 or less. For example, the first click with 50 results shows items 1 to 20.
+            // This redraws the page that ends at chartMaxIdx, kept within this program's results,
+            // or the first page when that is 21 or less. For example, the first click with 50
+            // results shows items 1 to 20.
+            chartMaxIdx = Math.Min(chartMaxIdx, resultData.Count);
             if (chartMaxIdx - 20 > 1)
                 chartStartIdx = chartMaxIdx - 19;
             else
                 chartStartIdx = 1;
-            if( chartStartIdx + 20 < resultData.Count )
+            if( chartStartIdx + 19 < resultData.Count )
                 chartMaxIdx = chartStartIdx + 19;
             else
                 chartMaxIdx = resultData.Count;
@@ -329,7 +331,7 @@ namespace CallaNo
                         chartStartIdx = chartStartIdx - 20;
                     else
                         chartStartIdx = 1;
-                    if (chartStartIdx + 20 < resultData.Count)
+                    if (chartStartIdx + 19 < resultData.Count)
                         chartMaxIdx = chartStartIdx + 19;
                     else
                         chartMaxIdx = resultData.Count;
