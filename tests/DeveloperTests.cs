@@ -91,6 +91,9 @@ namespace Tests
             Ui.Call(main, "btn_PACKAGE_Edit_Click");
             list.Items[14].Selected = true;         // remove the last row
             Ui.Call(main, "btn_PACKAGE_Remove_Click");
+            Ui.Start();                             // the file dialog is answered anew
+            Ui.Fill = form => form.Close();        // a cancelled Load keeps the edits
+            Ui.Call(main, "btn_PKG_Load_Click");
             Ui.Call(main, "btn_PKG_Save_Click");
 
             List<string> saved = PackageDesigner.PKG_GetContents();
@@ -146,6 +149,8 @@ namespace Tests
 
             passages.SelectedItem = "sbs_2_bees";
             Assert.StartsWith("Honey bees live together", Get<TextBox>("tb_PV_SBS_PsgContent").Text);
+            PV_SBS.SetFolderPath(Path.Combine(material, "SBS.xml"));
+            Assert.StartsWith("Honey bees live together", PV_SBS.PV_SBS_DisplayPassageContents("sbs_2_bees", 2));
             DataGridView qa = Get<DataGridView>("dgrid_PV_SBS_QAList");
             Assert.Equal(4, qa.Rows.Count);
             qa.Rows[0].Cells[0].Value = "Who lays the \"eggs\"?";
@@ -201,11 +206,15 @@ namespace Tests
             Load("btn_PV_Load_Click");
             DataGridView sentences = Get<DataGridView>("dgrid_PV_WBW_Sentence");
             sentences.Rows[0].Cells[1].Value = null;
+            Get<ListBox>("lbox_PV_SBS_Passage").SelectedItem = "sbs_1_river";
+            Get<DataGridView>("dgrid_PV_SBS_QAList").Rows[0].Cells[2].Value = null;
 
             Ui.Call(main, "btn_PV_Save_Click");
 
-            Assert.Single(Ui.Shown);
+            Assert.Equal(2, Ui.Shown.Count);
             Assert.Equal(4, PV_WBW.PV_WBW_GetLevelContents(1).Count);
+            Assert.Equal(new[] { "What hides in the quiet pools?", "Where does the river end?" },
+                SBS_SPD_RT.DisplayPassageQA("sbs_1_river", 1, 0).Select(qa => qa.Split('^')[0]));
         }
 
         [Fact]
@@ -269,8 +278,11 @@ namespace Tests
             Get<TextBox>("tb_SV_SYM_SymbolSet").Text = "abc";
 
             Ui.Call(main, "btn_SV_SYM_Add_Click");
+            Get<TextBox>("tb_SV_SYM_Count").Text = "";          // no count at all
+            Ui.Call(main, "btn_SV_SYM_Add_Click");
+            Ui.Call(main, "btn_SV_SYM_Update_Click");
 
-            Assert.Single(Ui.Shown);
+            Assert.Equal(3, Ui.Shown.Count);
             Assert.Equal(2, Get<ListView>("lv_SVSYM_Symbols").Items.Count);
         }
 
@@ -358,6 +370,23 @@ namespace Tests
             Assert.Equal(new[] { "q^a^b^c^d" }, SV_QA.SV_QA_GetLevelContents(1).Skip(1));
             Assert.Equal(new[] { "Arial,xyz" }, SV_SYM.GetLevelContents(1).Skip(1));
             Assert.Equal(3, SBS_SPD_RT.DisplayPassageQA("sbs_1_market", 1, 0).Count);
+
+            // An entry that lacks a part throws before anything is saved
+            SPD_RD.SetFolderPath(Path.Combine(material, "SPD.xml"));
+            PV_SBS.SetFolderPath(Path.Combine(material, "SBS.xml"));
+            foreach (KeyValuePair<Action, string> bad in new Dictionary<Action, string> {
+                { () => PackageDesigner.PKG_UpdateContent(new List<string> { "PV - SBS" }), "Package.xml" },
+                { () => PV_WBW.PV_WBW_UpdateContent(1, new List<string> { "s^a" }), "WBW.xml" },
+                { () => SPD_RD.UpdateContent(1, new List<string> { "q^a" }), "SPD.xml" },
+                { () => SV_QA.SV_QA_UpdateContent(1, new List<string> { "q^a" }), "SVQA.xml" },
+                { () => SV_SYM.UpdateContent(1, new List<string> { "Arial" }), "SVSYM.xml" },
+                { () => SBS_SPD_RT.UpdateQA("sbs_1_river", 1, new List<string> { "q^a" }, 0), "SBS.xml" },
+                { () => PV_SBS.PV_SBS_UpdateQA("sbs_1_river", 1, new List<string> { "q,a" }), "SBS.xml" } })
+            {
+                string before = Xml(bad.Value);
+                Assert.Throws<IndexOutOfRangeException>(bad.Key);
+                Assert.Equal(before, Xml(bad.Value));
+            }
         }
     }
 }

@@ -12,7 +12,8 @@ namespace Tests
 {
     /// <summary>
     /// Drives forms through their own private handlers, and answers the modal dialogs they open:
-    /// a timer on the test's thread presses OK (or closes the dialog) and records its text.
+    /// a timer on the test's thread presses OK or a file dialog's Open (or closes the dialog) and
+    /// records its text.
     /// </summary>
     static class Ui
     {
@@ -50,7 +51,7 @@ namespace Tests
                     if (form is EvoReader.Notice) Shown.Add(Get<Label>(form, "lbl_Message").Text);
                     if (Fill != null) Fill(form);
                 }
-                Button ok = Find(form, "OK");
+                Button ok = Find(form, "OK") ?? Find(form, "Open");
                 // Pressed after this tick returns, so that a dialog it opens is answered in turn;
                 // a dialog still open on a later tick is pressed again
                 if (ok != null && ok.Enabled) form.BeginInvoke(new Action(ok.PerformClick)); else form.Close();

@@ -52,9 +52,6 @@ namespace Developer
         /// </summary>
         public static void UpdateContent(int level, List<string> contentList)
         {
-            // The removal is saved first and the file is then reloaded, so the new entries replace
-            // the old ones instead of being appended after them.
-            RemoveLevelContents(level);
             if (!System.IO.File.Exists(fileName))
             {
                 MessageBox.Show("Speed reading file 'SV_SYM.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -73,12 +70,16 @@ namespace Developer
                 return;
             }
 
+            // The old entries are cleared in the document saved below, so the new entries replace
+            // them, and an entry that throws leaves the file as it was.
+            V_topnode.RemoveAll();
+
             char[] chrSeparators = new char[] { ',' };
 
             foreach (string content in contentList)
             {
                 // Only the first two fields are used. An entry with no comma has no raw[1] and
-                // throws.
+                // throws, before anything is saved.
                 string[] raw = content.Split(chrSeparators);
                 XmlNode curr = V_topnode;
                 XmlElement eWord = xdocument.CreateElement("Content");
@@ -209,13 +210,12 @@ namespace Developer
         }
 
         /// <summary>
-        /// Same replace-then-reload order as SV_SYM.UpdateContent. Each entry needs at least five
+        /// Replaces the level's content as SV_SYM.UpdateContent does. Each entry needs at least five
         /// fields when split on Main.chrSeparators, which is used here instead of the local
         /// chrSeparators.
         /// </summary>
         public static void SV_QA_UpdateContent(int level, List<string> SentenceList)
         {
-            SV_QA_RemoveLevelContents(level);
             if (!System.IO.File.Exists(SV_Folder))
             {
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -234,6 +234,7 @@ namespace Developer
                 MessageBox.Show("SVQA content list is null", "Developer Module");
                 return;
             }
+            V_topnode.RemoveAll();
 
             foreach (string content in SentenceList)
             {
@@ -272,6 +273,11 @@ namespace Developer
             xdocument.XmlResolver = null;
             xdocument.Load(SV_Folder);
             XmlNode level1 = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString());
+            if (level1 == null)
+            {
+                MessageBox.Show("Node is null", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             XmlElement eclocture_attrib = (XmlElement)level1.FirstChild;
 
             eclocture_attrib.SetAttribute("AppearTime", parameters[0]);

@@ -95,8 +95,7 @@ namespace Developer
                         string lineitem = dr.Cells[0].Value.ToString() + "^" + dr.Cells[1].Value.ToString() + "^" +
                                              dr.Cells[2].Value.ToString() + "^" + dr.Cells[3].Value.ToString() +
                                              "^" + dr.Cells[4].Value.ToString();
-                        lineitem = lineitem.Replace('"', '~');
-                        lineitem = lineitem.Replace("~", "'");
+                        lineitem = lineitem.Replace('"', '\'');
                         content.Add(lineitem);
                     }
                 }
@@ -203,7 +202,12 @@ namespace Developer
 
         private void btn_SV_SYM_Add_Click(object sender, EventArgs e)
         {
-            int symbolCount = Convert.ToInt32(tb_SV_SYM_Count.Text);
+            int symbolCount;
+            if (!int.TryParse(tb_SV_SYM_Count.Text, out symbolCount))
+            {
+                MessageBox.Show("Please enter only numerical value in the text boxes", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             if(tb_SV_SYM_SymbolSet.Text == "")
                 MessageBox.Show("Symbol list can not be empty.", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -225,7 +229,12 @@ namespace Developer
 
         private void btn_SV_SYM_Update_Click(object sender, EventArgs e)
         {
-            int symbolCount = Convert.ToInt32(tb_SV_SYM_Count.Text);
+            int symbolCount;
+            if (!int.TryParse(tb_SV_SYM_Count.Text, out symbolCount))
+            {
+                MessageBox.Show("Please enter only numerical value in the text boxes", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             if (symbolCount > tb_SV_SYM_SymbolSet.Text.Length)
                 MessageBox.Show("Symbol Count can not be greater than the number of symbols entered (SV SYM Mode)", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -545,8 +554,8 @@ namespace Developer
                 SBS_SPD_RT.UpdateQA(lbox_RT_PassageList.SelectedItem.ToString(), cb_RT_Level.SelectedIndex + 1, content, 2);
         }
 
-        // The question rows of an SPD or RT grid as "Q^A1^A2^A3^A4"; rows with an empty cell are
-        // left out, with a message.
+        // The question rows of an SBS, SPD or RT grid as "Q^A1^A2^A3^A4", with double quotes made
+        // single; rows with an empty cell are left out, with a message.
         private List<string> QAGridRows(DataGridView grid)
         {
             List<string> content = new List<string>();
@@ -561,8 +570,7 @@ namespace Developer
                         string lineitem = dr.Cells[0].Value.ToString() + "^" + dr.Cells[1].Value.ToString() + "^" +
                                              dr.Cells[2].Value.ToString() + "^" + dr.Cells[3].Value.ToString() +
                                              "^" + dr.Cells[4].Value.ToString();
-                        lineitem = lineitem.Replace('"', '~');
-                        lineitem = lineitem.Replace("~", "'");
+                        lineitem = lineitem.Replace('"', '\'');
                         content.Add(lineitem);
                     }
                     else

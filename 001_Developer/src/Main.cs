@@ -371,9 +371,10 @@ namespace Developer
 
         private void btn_PKG_Load_Click(object sender, EventArgs e)
         {
-            // Loading only goes ahead when FileName names an existing file after the dialog
-            // closes.
-            openFileDialog.ShowDialog();
+            // Loading only goes ahead when the dialog is confirmed and FileName names an existing
+            // file.
+            if (openFileDialog.ShowDialog() != DialogResult.OK)
+                return;
 
             if (File.Exists(openFileDialog.FileName))
             {
@@ -657,24 +658,7 @@ namespace Developer
                     tb_PV_SBS_Margin.Text + "," + tb_PV_SBS_WordCount.Text, 0);
 
             // update the qa
-            List<String> items = new List<String>();
-            foreach (DataGridViewRow row in dgrid_PV_SBS_QAList.Rows)
-            {
-                // Rows whose first cell is empty are skipped, including the grid's trailing
-                // new-row entry.
-                if (row.Cells[0].Value != null)
-                {
-                    String buffer = row.Cells[0].Value.ToString() + "^" + row.Cells[1].Value.ToString() + "^" +
-                        row.Cells[2].Value.ToString() + "^" + row.Cells[3].Value.ToString() + "^" +
-                        row.Cells[4].Value.ToString();
-                    // Double quotes become single quotes by way of '~'. Any '~' already in the
-                    // text also becomes an apostrophe. Example: a "b" ~ becomes a 'b' '.
-                    buffer = buffer.Replace('"', '~');
-                    buffer = buffer.Replace("~", "'");
-                    items.Add(buffer);
-
-                }
-            }
+            List<String> items = QAGridRows(dgrid_PV_SBS_QAList);
             // modify the QAList according to what is on the dgrid_PV_SBS_QAList
             if (lbox_PV_SBS_Passage.SelectedItem != null)
                 SBS_SPD_RT.UpdateQA(lbox_PV_SBS_Passage.SelectedItem.ToString(), cb_PV_Level.SelectedIndex + 1, items, 0);

@@ -100,8 +100,8 @@ namespace Developer
                     string fileName = node1.Attributes[0].Value.ToString();
                     if (String.Compare(fileName, filename, true) == 0)
                     {
-                        // Read the file
-                        string fPath = PV_Folder + "\\SBS\\" + filename + ".sbs";
+                        // Read the file, in the SBS folder beside the XML file
+                        string fPath = Path.GetDirectoryName(PV_Folder) + "\\SBS\\" + filename + ".sbs";
                         if (File.Exists(fPath))
                         {
                             StreamReader reader = new StreamReader(fPath);
@@ -229,10 +229,7 @@ namespace Developer
                 return;
             }
 
-            // Clear the old QA list, then initialize xml document
-            PV_SBS_RemoveQA(filename, level);
-            // Load only after PV_SBS_RemoveQA, which saves the cleared list. An earlier load would
-            // keep the old questions and append to them.
+            // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
             xDoc.Load(PV_Folder);
 
@@ -252,11 +249,14 @@ namespace Developer
                 {
                     XmlNode qNode = eNode.NextSibling;
                     // This loop does not stop at the first match, so every passage with this file
-                    // name gets the list appended.
+                    // name gets its old QA list cleared and the new list appended, in the document
+                    // saved below.
+                    qNode.RemoveAll();
                     foreach (string item in QAList)
                     {
                         // Each item is "Question,Correct,Wrong1,Wrong2,Wrong3". Answer1 always
-                        // holds the correct answer. Fewer than five fields throws.
+                        // holds the correct answer. Fewer than five fields throws before anything is
+                        // saved.
                         splitString = item.Split(delimiterChars);
                         XmlElement iNode = xDoc.CreateElement("Content");
                         iNode.SetAttribute("Question", splitString[0]); // Question

@@ -43,19 +43,18 @@ namespace Developer
          */
         public static void PV_WBW_UpdateContent(int level, List<String> SentenceList)
         {
-            // The file is cleared and saved before the reload, so the new Content elements replace
-            // the old ones.
-            PV_WBW_RemoveLevelContents(level);
-
             XmlDocument doc = new XmlDocument();
             doc.Load(PV_Folder);
 
+            // The old Content elements are cleared in the document saved below, so the new ones
+            // replace them, and an item that throws leaves the file as it was.
             XmlNode root = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString() + "/CONTENT_LIST");
+            root.RemoveAll();
             
             foreach (string item in SentenceList)
             {
-                // Each item must be Sentence^Answer1^Answer2. Fewer parts throw after the clear
-                // has already been saved.
+                // Each item must be Sentence^Answer1^Answer2. Fewer parts throw before anything
+                // is saved.
                 string[] strData = item.Split(Main.chrSeparators);
                 XmlNode node = root;
                 XmlElement myElement = (XmlElement)doc.CreateElement("Content");

@@ -34,13 +34,8 @@ namespace Developer
         // Removes all contents and update them with a new contents' list send from developer system
         public static void PKG_UpdateContent(List<string> contentList)
         {
-            // Remove old content list
-            PKG_RemoveContents();
-
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            // Reload only after PKG_RemoveContents, which has already saved the emptied file. A
-            // document loaded earlier would still hold the old modules.
             xDoc.Load(PKG_File);
 
             // Select a node in the file and store
@@ -53,11 +48,16 @@ namespace Developer
             if (xPackage == null)
                 return;
 
+            // Remove old content list in the document saved below, so an item that throws leaves
+            // the file as it was. RemoveAll drops the attributes of PACKAGE as well.
+            xPackage.RemoveAll();
+
             int index = 1;
             foreach (string item in contentList)
             {
                 // Each item is "Type,Level", e.g. "PV,3" gives Type="PV" and Level="3". An item
-                // without a comma throws here. Idx restarts at 1 on every update.
+                // without a comma throws here, before anything is saved. Idx restarts at 1 on
+                // every update.
                 splitString = item.Split(delimiterChars);
                 XmlNode parentNode = xPackage;
                 XmlElement mNode = xDoc.CreateElement("Module");

@@ -300,10 +300,6 @@ namespace Developer
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
             {
-                // RemoveQA loads, clears and saves the file itself. The reload below must come
-                // after it to see the emptied QA.
-                RemoveQA(filename, level, type);
-
                 XmlDocument doc = new XmlDocument();
                 doc.Load(materialFile[type]);
 
@@ -315,15 +311,16 @@ namespace Developer
                     XmlElement item = (XmlElement)node.FirstChild;
                     if (item != null)
                     {
-                        // There is no break here, so every PASSAGE with this name gets the list
-                        // appended. RemoveQA clears only the first one.
+                        // There is no break here, so every PASSAGE with this name gets its QA
+                        // replaced by the list, in the document saved below.
                         if (string.Compare(item.GetAttribute("Filename"), filename, true) == 0)
                         {
                             XmlNode root = item.NextSibling;
+                            root.RemoveAll();
                             foreach (string chItem in QAList)
                             {
-                                // Each item needs five '^'-separated parts. Fewer throw after
-                                // RemoveQA has already saved the cleared QA.
+                                // Each item needs five '^'-separated parts. Fewer throw before
+                                // anything is saved.
                                 string[] strData = chItem.Split(Main.chrSeparators);
                                 XmlElement myElement = (XmlElement)doc.CreateElement("Content");
 

@@ -52,10 +52,6 @@ namespace Developer
          */
         public static void UpdateContent(int level, List<String> SentenceList)
         {
-            // This call clears the list and saves the file first. The reload below then sees an
-            // empty CONTENT_LIST, so the new elements replace the old ones.
-            RemoveLevelContents(level);
-            
             if (File.Exists(SPD_Folder) == false)
                 MessageBox.Show("SPDRD Module File 'spdrd.xml' not found\nin the folder specified", "Developer Module",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -70,11 +66,14 @@ namespace Developer
                     MessageBox.Show("SPDRD content list is null", "Developer Module");
                 else
                 {
+                    // The old elements are cleared in this document, saved once below, so the new
+                    // ones replace them.
+                    root.RemoveAll();
                     foreach (string item in SentenceList)
                     {
                         // Each item must be Question^Answer1^Answer2^Answer3^Answer4. With fewer
-                        // than five parts this throws IndexOutOfRangeException, and the level
-                        // stays empty on disk because the clear was already saved.
+                        // than five parts this throws IndexOutOfRangeException, and the file stays
+                        // as it was, since nothing is saved yet.
                         string[] strData = item.Split(Main.chrSeparators);
                         XmlNode node = root;
                         XmlElement myElement = (XmlElement)doc.CreateElement("Content");
