@@ -2357,8 +2357,8 @@ namespace CallaNo
 
         /// <summary>
         /// Timers are stopped and disposed so no further tick runs State() or a drill while the
-        /// form closes. ReadTestDlg is a separate modeless window opened with Show, so it is closed
-        /// here as well.
+        /// form closes. ReadTestDlg is a separate modeless window opened with Show, so it is disposed
+        /// here as well; Close would leave it open while this modal form is the active one.
         /// </summary>
         private void PV_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -2372,7 +2372,7 @@ namespace CallaNo
             timer4.Dispose();
 
             if (ReadTestDlg.Visible)
-                ReadTestDlg.Close();
+                ReadTestDlg.Dispose();
         }
 
         private void button1_Click(object sender, EventArgs e)
