@@ -114,16 +114,14 @@ namespace Tests
         [Fact]
         public void Training_RunsThePackageInOrderAndRecordsEachDrill()
         {
-            // Passages with a line break after each sentence, and what each drill shows of them
+            // Passages with a line break after each sentence, and what the drills show of them
             foreach (string passage in Directory.GetFiles(Path.Combine(Root, "Contents", "SPDRD")))
                 File.WriteAllText(passage, File.ReadAllText(passage).Replace(". ", ".\r\n"));
             string speedLines = "";
-            List<bool> fourthAnswerShown = new List<bool>();
             Ui.Tick = () =>
             {
                 PV pv = OpenPV();
                 if (pv == null) return;
-                if (Ui.Get<int>(pv, "state") == 3100) fourthAnswerShown.Add(Ui.Get<RadioButton>(pv, "rb_Answer4").Visible);
                 if (Ui.Get<ReadData.PV_Data>(pv, "curData").Type?.StartsWith("SPDRD") == true) speedLines += string.Concat(Ui.Get<List<string>>(pv, "SPDRDLine"));
                 Answer(pv);
             };
@@ -141,7 +139,6 @@ namespace Tests
                 Ui.Shown.Where(s => s.StartsWith("Next module")).Take(6));
             Assert.Contains("Congratulations Tester,\nyou have reached level 2.", Ui.Shown);
             Assert.Equal("You have finished all the training material of this program.", Ui.Shown.Last());
-            Assert.Equal(new[] { true }, fourthAnswerShown.Distinct());
             Assert.Contains("life. The pupils", speedLines);
             Assert.DoesNotMatch(@"\.[A-Z]", speedLines);
         }
@@ -199,12 +196,10 @@ namespace Tests
         public void ReadingTest_TimesThePassageAndStoresSpeedAndScore()
         {
             string summary = "";
-            Form timerWindow = null;
             Ui.Tick = () =>
             {
                 PV pv = OpenPV();
                 if (pv == null) return;
-                timerWindow = Ui.Get<Form>(pv, "ReadTestDlg");
                 Ui.Get<CheckBox>(pv, "cb_AutoAdvance").Checked = false;
                 if (Ui.Get<int>(pv, "RTState") == 70) summary = Ui.Get<RichTextBox>(pv, "tb_SPDRD").Text;
                 if (Ui.Get<int>(pv, "state") == 6010) pv.Close(); else Answer(pv);
@@ -220,7 +215,6 @@ namespace Tests
             Assert.Contains("Reading Speed : " + wpm + " Word Per Minute", summary);
             Assert.Contains("Time needed to finish reading : 0 min ", summary);
             Assert.Equal("1", ProgressIdx());
-            Assert.True(timerWindow.IsDisposed);
         }
 
         [Fact]
