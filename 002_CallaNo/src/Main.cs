@@ -12,7 +12,7 @@ namespace CallaNo
         /// <summary>
         /// Separator of every '^' record of the material, as "question^answer1^answer2".
         /// </summary>
-        public static char[] powerSeparators = { '^' };
+        public static char[] chrSeparators = { '^' };
 
         private TextBox tb_UserName;
         private ComboBox cb_Level;

@@ -633,7 +633,7 @@ namespace CallaNo
                 // and the wrong answers after it. Every answer goes into the pool. The correct
                 // answer is added once per answer, so correctQAAnswerList holds duplicates; only
                 // Contains is used on it.
-                String[] QAData = QA.Split(Main.powerSeparators, System.StringSplitOptions.None);
+                String[] QAData = QA.Split(Main.chrSeparators, System.StringSplitOptions.None);
                 for (int j = 1; j < QAData.GetLength(0); j++)
                 {
                     randomList.Add(QAData[j]);
@@ -746,7 +746,7 @@ namespace CallaNo
                 GetSVQA(curData.Level);
                 foreach (String QA in selectedQAList)
                 {
-                    String[] QAData = QA.Split(Main.powerSeparators, System.StringSplitOptions.None);
+                    String[] QAData = QA.Split(Main.chrSeparators, System.StringSplitOptions.None);
                     lbl_SV_Question.Text += QAData[0] + "\n";
                 }
 
@@ -1438,7 +1438,7 @@ namespace CallaNo
                         lbl_SubModuleType.Text = "Word mode";
                         // WBWData[0] is the sentence shown word by word; WBWData[1] and [2] become
                         // the two other answer choices in state 2000.
-                        WBWData = curData.WBWData.Split(Main.powerSeparators, System.StringSplitOptions.None);
+                        WBWData = curData.WBWData.Split(Main.chrSeparators, System.StringSplitOptions.None);
                         material = WBWData[0].Split(spaceSeparators, System.StringSplitOptions.None);
                         
                     }
@@ -1786,7 +1786,7 @@ namespace CallaNo
                 
                     // Each SBS_QA entry holds the question at index 0 and four answers after it,
                     // the first one correct.
-                    string[] SBS_QA = curData.SBS_QA[curQA].Split(Main.powerSeparators, System.StringSplitOptions.None);
+                    string[] SBS_QA = curData.SBS_QA[curQA].Split(Main.chrSeparators, System.StringSplitOptions.None);
 
                     lbl_Question.ForeColor = System.Drawing.Color.Black;
                     lbl_Question.Text = SBS_QA[0];
@@ -2094,9 +2094,9 @@ namespace CallaNo
                     // reading test from RT_QA, and state 5710 checks the count of the matching
                     // list.
                     if (curData.Type.Contains("SPDRD"))
-                        RT_select_answers = curData.SPDRD_QA[curQA].Split(Main.powerSeparators, System.StringSplitOptions.None);
+                        RT_select_answers = curData.SPDRD_QA[curQA].Split(Main.chrSeparators, System.StringSplitOptions.None);
                     else
-                        RT_select_answers = curData.RT_QA[curQA].Split(Main.powerSeparators, System.StringSplitOptions.None);
+                        RT_select_answers = curData.RT_QA[curQA].Split(Main.chrSeparators, System.StringSplitOptions.None);
                     
                     lbl_Question.ForeColor = System.Drawing.Color.Black;
                     lbl_Question.Text = RT_select_answers[0];

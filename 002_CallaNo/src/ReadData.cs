@@ -294,7 +294,7 @@ namespace CallaNo
                     pd_tc.FocalDistanceTo = listparam_wbw[3];                                        
                     pd_tc.Type = "PV - WBW";
                     pd_tc.Level = TestLevel;
-                    DataSet = wbwdata.Split(Main.powerSeparators, StringSplitOptions.None);
+                    DataSet = wbwdata.Split(Main.chrSeparators, StringSplitOptions.None);
                     pd_tc.WBWData = DataSet[0] + "^" + DataSet[1] + "^" + DataSet[2];                    
                     pd_tc.passageName = DataSet[0];
                     pd.Add(pd_tc);
