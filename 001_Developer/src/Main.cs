@@ -664,7 +664,7 @@ namespace Developer
                 SBS_SPD_RT.UpdateQA(lbox_PV_SBS_Passage.SelectedItem.ToString(), cb_PV_Level.SelectedIndex + 1, items, 0);
 
             // to update the content of PV for WBW
-            PV_WBW.PV_WMW_UpdateLevelParameter(cb_PV_Level.SelectedIndex + 1,
+            PV_WBW.PV_WBW_UpdateLevelParameter(cb_PV_Level.SelectedIndex + 1,
                     tb_PV_WBW_AppearTime.Text + "," + tb_PV_WBW_PassScore.Text + "," +
                     tb_PV_WBW_FocalDistanceFrom.Text + "," + tb_PV_WBW_FocalDistanceTo.Text);
             // The WBW parameters above are already saved at this point. An empty cell only stops

@@ -74,7 +74,7 @@ namespace Developer
         /*
          * PV_WBW Module Function
          */
-        public static void PV_WMW_UpdateLevelParameter(int level, string pList)
+        public static void PV_WBW_UpdateLevelParameter(int level, string pList)
         {
 
             char[] chrSeparators = { ',' };
@@ -113,7 +113,7 @@ namespace Developer
             if(root != null)
             {
                 XmlNode node = root.FirstChild;
-                // Settings are joined in the same order PV_WMW_UpdateLevelParameter reads them.
+                // Settings are joined in the same order PV_WBW_UpdateLevelParameter reads them.
                 list.Add(node.Attributes["AppearTime"].Value.ToString() + "," + node.Attributes["PassScore"].Value.ToString() + "," + node.Attributes["FPDistanceFrom"].Value.ToString()
                     + "," + node.Attributes["FPDistanceTo"].Value.ToString());
                 

@@ -121,18 +121,18 @@ namespace Developer
 
             // The level's first child holds the parameters. The cast throws if that child is not
             // an element, such as a comment or whitespace node.
-            XmlElement eclocture_attrib = (XmlElement)level1.FirstChild;
-            if (eclocture_attrib == null)
+            XmlElement parameterElement = (XmlElement)level1.FirstChild;
+            if (parameterElement == null)
             {
                 MessageBox.Show("Parameter is null", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
 
-            eclocture_attrib.SetAttribute("AppearTime", parameters[0]);
-            eclocture_attrib.SetAttribute("PassScore", parameters[1]);
-            eclocture_attrib.SetAttribute("SymbolCount", parameters[2]);
-            eclocture_attrib.SetAttribute("CorrectSymbol", parameters[3]);
-            eclocture_attrib.SetAttribute("WrongSymbol", parameters[4]);
+            parameterElement.SetAttribute("AppearTime", parameters[0]);
+            parameterElement.SetAttribute("PassScore", parameters[1]);
+            parameterElement.SetAttribute("SymbolCount", parameters[2]);
+            parameterElement.SetAttribute("CorrectSymbol", parameters[3]);
+            parameterElement.SetAttribute("WrongSymbol", parameters[4]);
 
             xdocument.Save(fileName);
         }
@@ -165,8 +165,8 @@ namespace Developer
                                 x1.Attributes["CorrectSymbol"].Value.ToString() + "," +
                                 x1.Attributes["WrongSymbol"].Value.ToString());
 
-                XmlNode xnodesclocture = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");
-                foreach (XmlElement xe in xnodesclocture)
+                XmlNode contentListNode = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");
+                foreach (XmlElement xe in contentListNode)
                 {
                     // This relies on Symbol and Font being the first two attributes. A value
                     // containing a comma splits differently when written back.
@@ -278,11 +278,11 @@ namespace Developer
                 MessageBox.Show("Node is null", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            XmlElement eclocture_attrib = (XmlElement)level1.FirstChild;
+            XmlElement parameterElement = (XmlElement)level1.FirstChild;
 
-            eclocture_attrib.SetAttribute("AppearTime", parameters[0]);
-            eclocture_attrib.SetAttribute("PassScore", parameters[1]);
-            eclocture_attrib.SetAttribute("QuestionCount", parameters[2]);
+            parameterElement.SetAttribute("AppearTime", parameters[0]);
+            parameterElement.SetAttribute("PassScore", parameters[1]);
+            parameterElement.SetAttribute("QuestionCount", parameters[2]);
 
             xdocument.Save(SV_Folder);
         }
@@ -311,10 +311,10 @@ namespace Developer
                                  x1.Attributes["PassScore"].Value.ToString() + "," +
                                  x1.Attributes["QuestionCount"].Value.ToString());
 
-                XmlNode xnodesclocture = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
+                XmlNode contentListNode = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
                 // Every child of CONTENT_LIST must be an element with at least five attributes, or
                 // the cast or the indexing throws.
-                foreach (XmlElement xe in xnodesclocture)
+                foreach (XmlElement xe in contentListNode)
                 {
                     SentenceList.Add(xe.Attributes[0].Value + "^" + xe.Attributes[1].Value + "^" + xe.Attributes[2].Value + "^" + xe.Attributes[3].Value + "^" + xe.Attributes[4].Value);
                 }
