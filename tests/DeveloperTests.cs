@@ -149,7 +149,7 @@ namespace Tests
 
             passages.SelectedItem = "sbs_2_bees";
             Assert.StartsWith("Honey bees live together", Get<TextBox>("tb_PV_SBS_PsgContent").Text);
-            PV_SBS.SetFolderPath(Path.Combine(material, "SBS.xml"));
+            PV_SBS.SetFilePath(Path.Combine(material, "SBS.xml"));
             Assert.StartsWith("Honey bees live together", PV_SBS.PV_SBS_DisplayPassageContents("sbs_2_bees", 2));
             DataGridView qa = Get<DataGridView>("dgrid_PV_SBS_QAList");
             Assert.Equal(4, qa.Rows.Count);
@@ -350,10 +350,10 @@ namespace Tests
         public void Saves_ReplaceTheOldEntriesInsteadOfAppending()
         {
             string file = Path.Combine(material, "Package.xml");
-            PackageDesigner.SetFolderPath(file);
-            SBS_SPD_RT.SetFolderPath(Path.Combine(material, "SBS.xml"), "PV_SBS", 0);
-            PV_WBW.SetFolderPath(Path.Combine(material, "WBW.xml"));
-            SV_QA.SetFolderPath(Path.Combine(material, "SVQA.xml"));
+            PackageDesigner.SetFilePath(file);
+            SBS_SPD_RT.SetFilePath(Path.Combine(material, "SBS.xml"), "PV_SBS", 0);
+            PV_WBW.SetFilePath(Path.Combine(material, "WBW.xml"));
+            SV_QA.SetFilePath(Path.Combine(material, "SVQA.xml"));
             SV_SYM.SetFilename(Path.Combine(material, "SVSYM.xml"));
             for (int twice = 0; twice < 2; twice++)
             {
@@ -372,8 +372,8 @@ namespace Tests
             Assert.Equal(3, SBS_SPD_RT.DisplayPassageQA("sbs_1_market", 1, 0).Count);
 
             // An entry that lacks a part throws before anything is saved
-            SPD_RD.SetFolderPath(Path.Combine(material, "SPD.xml"));
-            PV_SBS.SetFolderPath(Path.Combine(material, "SBS.xml"));
+            SPD_RD.SetFilePath(Path.Combine(material, "SPD.xml"));
+            PV_SBS.SetFilePath(Path.Combine(material, "SBS.xml"));
             foreach (KeyValuePair<Action, string> bad in new Dictionary<Action, string> {
                 { () => PackageDesigner.PKG_UpdateContent(new List<string> { "PV - SBS" }), "Package.xml" },
                 { () => PV_WBW.PV_WBW_UpdateContent(1, new List<string> { "s^a" }), "WBW.xml" },

@@ -320,7 +320,7 @@ namespace Developer
             if (System.IO.File.Exists(folderBrowserDialog.SelectedPath + "\\SPD.xml"))
             {
                 this.SPD_Folder = folderBrowserDialog.SelectedPath;
-                SBS_SPD_RT.SetFolderPath(folderBrowserDialog.SelectedPath + "\\SPD.xml", "SPDRD", 1);
+                SBS_SPD_RT.SetFilePath(folderBrowserDialog.SelectedPath + "\\SPD.xml", "SPDRD", 1);
 
                 this.btn_SPD_LevelDown.Enabled = true;
                 this.btn_SPD_LevelUp.Enabled = true;
@@ -497,7 +497,7 @@ namespace Developer
             if (System.IO.File.Exists(folderBrowserDialog.SelectedPath + "\\RT.xml"))
             {
                 this.RT_Folder = folderBrowserDialog.SelectedPath;
-                SBS_SPD_RT.SetFolderPath(folderBrowserDialog.SelectedPath + "\\RT.xml", "RT", 2);
+                SBS_SPD_RT.SetFilePath(folderBrowserDialog.SelectedPath + "\\RT.xml", "RT", 2);
 
                 this.btn_RT_LevelDown.Enabled = true;
                 this.btn_RT_LevelUp.Enabled = true;

@@ -136,7 +136,7 @@ namespace Developer
                 cb_PACKAGE_Module.SelectedIndex = -1;
                 cb_PACKAGE_Level.SelectedIndex = -1;
                 lbl_PKG_Filename.Text = filename;
-                PackageDesigner.SetFolderPath(filename);
+                PackageDesigner.SetFilePath(filename);
                 List<String> contents = PackageDesigner.PKG_GetContents();
                 char[] sep = { ',' };
                 String[] words;
@@ -166,8 +166,8 @@ namespace Developer
                 // The trailing index tells SBS_SPD_RT which data set it is working on. PV uses 0,
                 // SPD uses 1 and RT uses 2. Every later SBS_SPD_RT call from a tab must pass that
                 // tab's same index.
-                SBS_SPD_RT.SetFolderPath(filename + "\\SBS.xml", "PV_SBS", 0);
-                PV_WBW.SetFolderPath(filename + "\\WBW.xml");
+                SBS_SPD_RT.SetFilePath(filename + "\\SBS.xml", "PV_SBS", 0);
+                PV_WBW.SetFilePath(filename + "\\WBW.xml");
                 PV_Folder = filename;
                 cb_PV_Level.Enabled = true;
                 btn_PV_LevelDown.Enabled = true;
@@ -189,7 +189,7 @@ namespace Developer
                 System.IO.File.Exists(filename + "\\SVSYM.xml") && 
                 filename != "")
             {
-                SV_QA.SetFolderPath(filename + "\\SVQA.xml");
+                SV_QA.SetFilePath(filename + "\\SVQA.xml");
                 SV_SYM.SetFilename(filename + "\\SVSYM.xml");
                 SV_Folder = filename;
                 btn_SV_LevelDown.Enabled = true;
@@ -210,7 +210,7 @@ namespace Developer
             if (System.IO.File.Exists(filename + "\\SPD.xml") && 
                 filename != "")
             {
-                SBS_SPD_RT.SetFolderPath(filename + "\\SPD.xml", "SPDRD", 1);
+                SBS_SPD_RT.SetFilePath(filename + "\\SPD.xml", "SPDRD", 1);
                 SPD_Folder = filename;
                 btn_SPD_LevelDown.Enabled = true;
                 btn_SPD_LevelUp.Enabled = true;
@@ -224,12 +224,12 @@ namespace Developer
             }
 
             filename = System.Configuration.ConfigurationManager.AppSettings["RTFile"];
-            // Only RT.xml is checked here. The folder path is stored before SetFolderPath is
+            // Only RT.xml is checked here. The folder path is stored before SetFilePath is
             // called.
             if (System.IO.File.Exists(filename + "\\RT.xml"))
             {
                 RT_Folder = filename;
-                SBS_SPD_RT.SetFolderPath(filename + "\\RT.xml", "RT", 2);
+                SBS_SPD_RT.SetFilePath(filename + "\\RT.xml", "RT", 2);
                 btn_RT_LevelDown.Enabled = true;
                 btn_RT_LevelUp.Enabled = true;
                 cb_RT_Level.Enabled = true;
@@ -343,8 +343,8 @@ namespace Developer
             if (System.IO.File.Exists(filename + "\\SBS.xml") &&
                 System.IO.File.Exists(filename + "\\WBW.xml"))
             {
-                SBS_SPD_RT.SetFolderPath(filename + "\\SBS.xml", "PV_SBS", 0);
-                PV_WBW.SetFolderPath(filename + "\\WBW.xml");
+                SBS_SPD_RT.SetFilePath(filename + "\\SBS.xml", "PV_SBS", 0);
+                PV_WBW.SetFilePath(filename + "\\WBW.xml");
                 PV_Folder = filename;
                 cb_PV_Level.Enabled = true;
                 btn_PV_LevelDown.Enabled = true;
@@ -382,7 +382,7 @@ namespace Developer
                 cb_PACKAGE_Module.SelectedIndex = -1;
                 cb_PACKAGE_Level.SelectedIndex = -1;
                 lbl_PKG_Filename.Text = openFileDialog.FileName;
-                PackageDesigner.SetFolderPath(openFileDialog.FileName);
+                PackageDesigner.SetFilePath(openFileDialog.FileName);
                 List<String> contents = PackageDesigner.PKG_GetContents();
                 char[] sep = { ',' };
                 String[] words;
@@ -749,7 +749,7 @@ namespace Developer
                System.IO.File.Exists(folderBrowserDialog.SelectedPath + "\\SVSYM.xml"))
             {
                 SV_Folder = folderBrowserDialog.SelectedPath;
-                SV_QA.SetFolderPath(folderBrowserDialog.SelectedPath + "\\SVQA.xml");
+                SV_QA.SetFilePath(folderBrowserDialog.SelectedPath + "\\SVQA.xml");
                 SV_SYM.SetFilename(SV_Folder + "\\SVSYM.xml");
                 btn_SV_LevelDown.Enabled = true;
                 btn_SV_LevelUp.Enabled = true;

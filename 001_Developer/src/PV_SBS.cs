@@ -17,12 +17,12 @@ namespace Developer
         /// This path is passed straight to File.Exists and XmlDocument.Load, so it names the XML
         /// file itself.
         /// </summary>
-        public static string PV_Folder = "";
+        public static string PV_File = "";
 
-        // Set Folder path
-        public static void SetFolderPath(string path)
+        // Set file path
+        public static void SetFilePath(string path)
         {
-            PV_Folder = path;
+            PV_File = path;
         }
 
         // Show the QA of the passage specified
@@ -31,7 +31,7 @@ namespace Developer
             List<string> displayContents = new List<string>();
 
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return displayContents;
@@ -39,7 +39,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             // The level number becomes part of the element name, e.g. level 2 gives
             // "//PV_SBS/LEVEL2/CONTENT_LIST/PASSAGE".
@@ -77,7 +77,7 @@ namespace Developer
         public static string PV_SBS_DisplayPassageContents(string filename, int level)
         {
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return "";
@@ -85,7 +85,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNodeList nodes = xDoc.SelectNodes("//PV_SBS/LEVEL" + level + "/CONTENT_LIST/PASSAGE");
             if (nodes == null)
@@ -101,7 +101,7 @@ namespace Developer
                     if (String.Compare(fileName, filename, true) == 0)
                     {
                         // Read the file, in the SBS folder beside the XML file
-                        string fPath = Path.GetDirectoryName(PV_Folder) + "\\SBS\\" + filename + ".sbs";
+                        string fPath = Path.GetDirectoryName(PV_File) + "\\SBS\\" + filename + ".sbs";
                         if (File.Exists(fPath))
                         {
                             StreamReader reader = new StreamReader(fPath);
@@ -123,7 +123,7 @@ namespace Developer
         public static void PV_SBS_RemovePassages(string filename, int level)
         {
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -131,7 +131,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNodeList nodes = xDoc.SelectNodes("//PV_SBS/LEVEL" + level + "/CONTENT_LIST/PASSAGE");
             if (nodes == null)
@@ -151,14 +151,14 @@ namespace Developer
                 }
             }
             // The file is saved even when nothing matched.
-            xDoc.Save(PV_Folder);
+            xDoc.Save(PV_File);
         }
 
         // Remove the QA of passage specified
         public static void PV_SBS_RemoveQA(string filename, int level)
         {
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -166,7 +166,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNodeList nodes = xDoc.SelectNodes("//PV_SBS/LEVEL" + level + "/CONTENT_LIST/PASSAGE");
             if (nodes == null)
@@ -185,7 +185,7 @@ namespace Developer
                     break;
                 }
             }
-            xDoc.Save(PV_Folder);
+            xDoc.Save(PV_File);
         }
 
         // Update the level information
@@ -198,7 +198,7 @@ namespace Developer
             string[] pValue = pList.Split(delimiter);
 
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -206,7 +206,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNode parentNode = xDoc.SelectSingleNode("//PV_SBS/LEVEL" + level);
             // The parameters element is the first child of LEVELn. Its four attributes are
@@ -216,14 +216,14 @@ namespace Developer
             pNode.SetAttribute("PassScore", pValue[1]);
             pNode.SetAttribute("Margin", pValue[2]);
             pNode.SetAttribute("WordCount", pValue[3]);
-            xDoc.Save(PV_Folder);
+            xDoc.Save(PV_File);
         }
 
         // Update the QA of the passage sepcified
         public static void PV_SBS_UpdateQA(string filename, int level, List<string> QAList)
         {
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -231,7 +231,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNodeList nodes = xDoc.SelectNodes("//PV_SBS/LEVEL" + level + "/CONTENT_LIST/PASSAGE");
             if (nodes == null)
@@ -268,14 +268,14 @@ namespace Developer
                     }
                 }
             }
-            xDoc.Save(PV_Folder);
+            xDoc.Save(PV_File);
         }
 
         // Add new passage to the list
         public static void PV_SBS_AddNewPassage(string filename, int level)
         {
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -283,7 +283,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNode hNode = xDoc.SelectSingleNode("//PV_SBS/LEVEL" + level + "/CONTENT_LIST"); // Target Node
             // The passage is added without checking for an existing one with the same file name.
@@ -308,7 +308,7 @@ namespace Developer
             // A placeholder question is added so the new passage starts with one Content item.
             qNode.AppendChild(cNode);
             hNode.AppendChild(pNode);
-            xDoc.Save(PV_Folder);
+            xDoc.Save(PV_File);
         }
 
         // Collect the Parameters of the levels
@@ -317,7 +317,7 @@ namespace Developer
             List<string> value = new List<string>();
 
             // If the file doesn't exist
-            if (!File.Exists(PV_Folder))
+            if (!File.Exists(PV_File))
             {
                 MessageBox.Show("Peripheral Vision Module 'sbs.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return value;
@@ -325,7 +325,7 @@ namespace Developer
 
             // Initialize xml document
             XmlDocument xDoc = new XmlDocument();
-            xDoc.Load(PV_Folder);
+            xDoc.Load(PV_File);
 
             XmlNode pNode = xDoc.SelectSingleNode("//PV_SBS/LEVEL" + level);
 

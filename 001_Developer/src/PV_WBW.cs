@@ -11,11 +11,11 @@ namespace Developer
     /// </summary>
     class PV_WBW
     {
-        public static string PV_Folder = "";
+        public static string PV_File = "";
 
-        public static void SetFolderPath(string path)
+        public static void SetFilePath(string path)
         {
-            PV_Folder = path;
+            PV_File = path;
         }
 
         /*
@@ -25,7 +25,7 @@ namespace Developer
         {
 
             XmlDocument doc = new XmlDocument();
-            doc.Load(PV_Folder);
+            doc.Load(PV_File);
 
             XmlNodeList nl = doc.SelectNodes("//PV_WBW/LEVEL" + level.ToString() + "/CONTENT_LIST");
             XmlNode node = nl[0];
@@ -34,7 +34,7 @@ namespace Developer
             // NullReferenceException.
             node.RemoveAll();
 
-            doc.Save(PV_Folder);
+            doc.Save(PV_File);
 
         }
 
@@ -44,7 +44,7 @@ namespace Developer
         public static void PV_WBW_UpdateContent(int level, List<String> SentenceList)
         {
             XmlDocument doc = new XmlDocument();
-            doc.Load(PV_Folder);
+            doc.Load(PV_File);
 
             // The old Content elements are cleared in the document saved below, so the new ones
             // replace them, and an item that throws leaves the file as it was.
@@ -67,7 +67,7 @@ namespace Developer
 
             }
 
-            doc.Save(PV_Folder);
+            doc.Save(PV_File);
 
         }
 
@@ -83,7 +83,7 @@ namespace Developer
             string[] list = pList.Split(chrSeparators);
             
             XmlDocument doc = new XmlDocument();
-            doc.Load(PV_Folder);
+            doc.Load(PV_File);
 
             XmlNode root = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString());
             // The first child of LEVEL holds the settings. A missing LEVEL throws
@@ -94,7 +94,7 @@ namespace Developer
             element.SetAttribute("FPDistanceFrom", list[2]);
             element.SetAttribute("FPDistanceTo", list[3]);
 
-            doc.Save(PV_Folder);
+            doc.Save(PV_File);
             
         }
 
@@ -106,7 +106,7 @@ namespace Developer
             List<string> list = new List<string>();
 
             XmlDocument doc = new XmlDocument();
-            doc.Load(PV_Folder);
+            doc.Load(PV_File);
 
             XmlNode root = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString());
             

@@ -5,13 +5,13 @@ using System.Xml;
 namespace Developer
 {
     /// <summary>
-    /// All methods load the whole file at PKG_File, edit it and save it back, so SetFolderPath must
+    /// All methods load the whole file at PKG_File, edit it and save it back, so SetFilePath must
     /// be called first.
     /// </summary>
     class PackageDesigner
     {
-        // Set Folder path
-        public static void SetFolderPath(string path)
+        // Set file path
+        public static void SetFilePath(string path)
         {
             PKG_File = path;
         }

@@ -27,7 +27,7 @@ namespace Developer
         /// on every call, so any call fills all three types. A type outside 0 to 3 throws
         /// IndexOutOfRangeException.
         /// </summary>
-        public static void SetFolderPath(string path, string rootName, int type)
+        public static void SetFilePath(string path, string rootName, int type)
         {
             materialFile[type] = path;
             xmlRoot[type] = rootName;

@@ -7,7 +7,7 @@ using System.IO;
 namespace Developer
 {
     /// <summary>
-    /// Static helpers for the SPDRD XML file at SPD_Folder. Every call loads the file from disk and
+    /// Static helpers for the SPDRD XML file at SPD_File. Every call loads the file from disk and
     /// saves it again, so nothing is cached between calls.
     /// </summary>
     class SPD_RD
@@ -17,11 +17,11 @@ namespace Developer
         /// Holds the full path of the XML file, not a folder. File.Exists is checked against this
         /// path before each load.
         /// </summary>
-        public static string SPD_Folder = "";
+        public static string SPD_File = "";
 
-        public static void SetFolderPath(string path)
+        public static void SetFilePath(string path)
         {
-            SPD_Folder = path;
+            SPD_File = path;
         }
 
         /*
@@ -31,19 +31,19 @@ namespace Developer
         {
             XmlDocument doc = new XmlDocument();
 
-            if (File.Exists(SPD_Folder) == false)
+            if (File.Exists(SPD_File) == false)
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
             {
-                doc.Load(SPD_Folder);
+                doc.Load(SPD_File);
                 XmlNodeList nl = doc.SelectNodes("//SPDRD/LEVEL" + level.ToString() + "/CONTENT_LIST");
                 // nl[0] is null when the LEVEL or CONTENT_LIST element is absent. In that case the
                 // document is saved unchanged.
                 XmlNode node = nl[0];
                 if (node != null)
                     node.RemoveAll();
-                doc.Save(SPD_Folder);
+                doc.Save(SPD_File);
             }
         }
 
@@ -52,13 +52,13 @@ namespace Developer
          */
         public static void UpdateContent(int level, List<String> SentenceList)
         {
-            if (File.Exists(SPD_Folder) == false)
+            if (File.Exists(SPD_File) == false)
                 MessageBox.Show("SPDRD Module File 'spdrd.xml' not found\nin the folder specified", "Developer Module",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
             {
                 XmlDocument doc = new XmlDocument();
-                doc.Load(SPD_Folder);
+                doc.Load(SPD_File);
 
                 XmlNode root = doc.SelectSingleNode("//SPDRD/LEVEL" + level.ToString() + "/CONTENT_LIST");
 
@@ -89,7 +89,7 @@ namespace Developer
                     }
 
                     // The file is saved once, after all Content elements are appended.
-                    doc.Save(SPD_Folder);
+                    doc.Save(SPD_File);
                 }
             }
         }
@@ -101,7 +101,7 @@ namespace Developer
         {
             char[] chrSeparators = { ',' };
 
-            if (File.Exists(SPD_Folder) == false)
+            if (File.Exists(SPD_File) == false)
                 MessageBox.Show("SPDRD Module File 'spdrd.xml' not found\nin the folder specified", "Developer Module",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
             else
@@ -110,7 +110,7 @@ namespace Developer
                 string[] list = pList.Split(chrSeparators);
 
                 XmlDocument doc = new XmlDocument();
-                doc.Load(SPD_Folder);
+                doc.Load(SPD_File);
 
                 XmlNode root = doc.SelectSingleNode("//SPDRD/LEVEL" + level.ToString());
                 // The first child of LEVEL is taken as the settings element. A missing LEVEL makes
@@ -119,7 +119,7 @@ namespace Developer
                 element.SetAttribute("PassScore", list[0]);
                 element.SetAttribute("QuestionCount", list[1]);
 
-                doc.Save(SPD_Folder);
+                doc.Save(SPD_File);
             }
         }
 
@@ -130,7 +130,7 @@ namespace Developer
         {
             List<string> QuestionList = new List<string>();
 
-            if (File.Exists(SPD_Folder) == false)
+            if (File.Exists(SPD_File) == false)
             {
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module",
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -139,7 +139,7 @@ namespace Developer
             else
             {
                 XmlDocument doc = new XmlDocument();
-                doc.Load(SPD_Folder);
+                doc.Load(SPD_File);
 
                 // A missing LEVEL returns an empty list, with no settings entry.
                 XmlNode root = doc.SelectSingleNode("//SPDRD/LEVEL" + level.ToString());

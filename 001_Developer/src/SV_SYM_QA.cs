@@ -185,28 +185,28 @@ namespace Developer
         /// <summary>
         /// This is passed to File.Exists and Load, so it must hold the full file path.
         /// </summary>
-        public static string SV_Folder = "";
-        public static void SetFolderPath(string path)
+        public static string SV_File = "";
+        public static void SetFilePath(string path)
         {
-            SV_Folder = path;
+            SV_File = path;
         }
         public static void SV_QA_RemoveLevelContents(int level)
         {
             XmlDocument xdocument = new XmlDocument();
             xdocument.XmlResolver = null;
 
-            if (!System.IO.File.Exists(SV_Folder))
+            if (!System.IO.File.Exists(SV_File))
             {
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            xdocument.Load(SV_Folder);//Load the SV_QA file
+            xdocument.Load(SV_File);//Load the SV_QA file
             XmlNodeList V_nodes = xdocument.SelectNodes("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");//Select the content list of the level
 
             XmlNode V_topnode = V_nodes[0];
             if (V_topnode != null) V_topnode.RemoveAll();
 
-            xdocument.Save(SV_Folder);
+            xdocument.Save(SV_File);
         }
 
         /// <summary>
@@ -216,7 +216,7 @@ namespace Developer
         /// </summary>
         public static void SV_QA_UpdateContent(int level, List<string> SentenceList)
         {
-            if (!System.IO.File.Exists(SV_Folder))
+            if (!System.IO.File.Exists(SV_File))
             {
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -225,7 +225,7 @@ namespace Developer
             XmlDocument xdocument = new XmlDocument();
             xdocument.XmlResolver = null;
             
-            xdocument.Load(SV_Folder);//Load the SV_QA file
+            xdocument.Load(SV_File);//Load the SV_QA file
             XmlNode V_topnode = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
             char[] chrSeparators = new char[] { ',' };
 
@@ -250,7 +250,7 @@ namespace Developer
                 curr.AppendChild(eWord);
             }
 
-            xdocument.Save(SV_Folder);
+            xdocument.Save(SV_File);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Developer
         {
             char[] chrSeparators = new char[] { ',' };
             
-            if (!System.IO.File.Exists(SV_Folder))
+            if (!System.IO.File.Exists(SV_File))
             {
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -271,7 +271,7 @@ namespace Developer
 
             XmlDocument xdocument = new XmlDocument();
             xdocument.XmlResolver = null;
-            xdocument.Load(SV_Folder);
+            xdocument.Load(SV_File);
             XmlNode level1 = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString());
             if (level1 == null)
             {
@@ -284,7 +284,7 @@ namespace Developer
             parameterElement.SetAttribute("PassScore", parameters[1]);
             parameterElement.SetAttribute("QuestionCount", parameters[2]);
 
-            xdocument.Save(SV_Folder);
+            xdocument.Save(SV_File);
         }
 
         /// <summary>
@@ -294,7 +294,7 @@ namespace Developer
         public static List<string> SV_QA_GetLevelContents(int level)
         {
             List<string> SentenceList = new List<string>();
-            if (!System.IO.File.Exists(SV_Folder))
+            if (!System.IO.File.Exists(SV_File))
             {
                 MessageBox.Show("Subvocalization Module File 'svqa.xml' not found\nin the folder specified", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return SentenceList;
@@ -302,7 +302,7 @@ namespace Developer
 
             XmlDocument xdocument = new XmlDocument();
             xdocument.XmlResolver = null;
-            xdocument.Load(SV_Folder);
+            xdocument.Load(SV_File);
             XmlNode level1 = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString());
             if (level1 != null)
             {
