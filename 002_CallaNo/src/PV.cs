@@ -1203,7 +1203,7 @@ namespace CallaNo
 
             Random random = new Random();
             List<ReadData.PV_Data> levelPassages = new List<ReadData.PV_Data>();
-            List<ReadData.PV_Data> levelAndNotReadPassages = new List<ReadData.PV_Data>();
+            List<ReadData.PV_Data> levelAndReadPassages = new List<ReadData.PV_Data>();
             string module = "";
 
             // A SPDRD program module carries the mode, as in "SPDRD - MARGIN", while passages are
@@ -1248,15 +1248,15 @@ namespace CallaNo
 
                     // Passages of the program level whose Type contains the module are split in
                     // two. levelPassages gets those not in the user's used list, or with no name;
-                    // levelAndNotReadPassages gets those already used. The second list is drawn
+                    // levelAndReadPassages gets those already used. The second list is drawn
                     // from only when the first is empty.
                     if (ReadData.pd[i].Level == pgmData.level && ReadData.pd[i].Type.Contains(module))
                     {
-                        string tst= usedPassage.Find(p => p.Equals(ReadData.pd[i].passageName, StringComparison.OrdinalIgnoreCase));
-                        if (tst == "" || tst==null||ReadData.pd[i].passageName=="")
+                        string usedName= usedPassage.Find(p => p.Equals(ReadData.pd[i].passageName, StringComparison.OrdinalIgnoreCase));
+                        if (usedName == "" || usedName==null||ReadData.pd[i].passageName=="")
                             levelPassages.Add(ReadData.pd[i]);
-                        else if(tst!="")
-                            levelAndNotReadPassages.Add(ReadData.pd[i]);
+                        else if(usedName!="")
+                            levelAndReadPassages.Add(ReadData.pd[i]);
                     }
                 }
 
@@ -1269,10 +1269,10 @@ namespace CallaNo
                     if (module.Contains("SPDRD"))
                         curData.Type = pgmData.module;
                 }
-                else if (levelAndNotReadPassages.Count > 0)
+                else if (levelAndReadPassages.Count > 0)
                 {
-                    curRandom = random.Next(levelAndNotReadPassages.Count);
-                    curData = levelAndNotReadPassages[curRandom];
+                    curRandom = random.Next(levelAndReadPassages.Count);
+                    curData = levelAndReadPassages[curRandom];
                     
                     if (module.Contains("SPDRD"))
                         curData.Type = pgmData.module;

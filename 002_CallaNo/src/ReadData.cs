@@ -117,7 +117,7 @@ namespace CallaNo
         #region GetParameter
         static public List<int> GetParameter(string Type, int level)
         {
-            List<int> pmove = new List<int>();
+            List<int> parameters = new List<int>();
 
             switch (Type)
             {
@@ -128,10 +128,10 @@ namespace CallaNo
                     if (tmp_wbw != null)
                     {
                         root_wbw = tmp_wbw.FirstChild;
-                        pmove.Add(Convert.ToInt16(root_wbw.Attributes["AppearTime"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_wbw.Attributes["PassScore"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceFrom"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceTo"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["AppearTime"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["PassScore"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceFrom"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceTo"].Value.ToString()));
                     }
                     break;
                 #endregion
@@ -143,10 +143,10 @@ namespace CallaNo
                     if (tmp_sbs != null)
                     {
                         root_sbs = tmp_sbs.FirstChild;
-                        pmove.Add(Convert.ToInt16(root_sbs.Attributes["AppearTime"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_sbs.Attributes["PassScore"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_sbs.Attributes["Margin"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_sbs.Attributes["WordCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["AppearTime"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["PassScore"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["Margin"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["WordCount"].Value.ToString()));
                     }
                     break;
                 #endregion
@@ -158,9 +158,9 @@ namespace CallaNo
                     if (tmp_svqa != null)
                     {
                         root_svqa = tmp_svqa.FirstChild;
-                        pmove.Add(Convert.ToInt16(root_svqa.Attributes["AppearTime"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_svqa.Attributes["PassScore"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_svqa.Attributes["QuestionCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["AppearTime"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["PassScore"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["QuestionCount"].Value.ToString()));
                     }
                     break;
                 #endregion
@@ -172,11 +172,11 @@ namespace CallaNo
                     if (tmp_svsym != null)
                     {
                         root_svsym = tmp_svsym.FirstChild;
-                        pmove.Add(Convert.ToInt16(root_svsym.Attributes["AppearTime"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_svsym.Attributes["PassScore"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_svsym.Attributes["SymbolCount"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_svsym.Attributes["CorrectSymbol"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_svsym.Attributes["WrongSymbol"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["AppearTime"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["PassScore"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["SymbolCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["CorrectSymbol"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["WrongSymbol"].Value.ToString()));
                     }
 
                     break;
@@ -189,12 +189,12 @@ namespace CallaNo
                     if (tmp_spdrd != null)
                     {
                         root_spdrd = tmp_spdrd.FirstChild;
-                        pmove.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWord"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightTime"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightSpeed"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_spdrd.Attributes["Margin"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWidth"].Value.ToString()));
-                        pmove.Add(Convert.ToInt16(root_spdrd.Attributes["QuestionCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWord"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightTime"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightSpeed"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["Margin"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWidth"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["QuestionCount"].Value.ToString()));
                     }
                     break;
                 #endregion
@@ -206,7 +206,7 @@ namespace CallaNo
                     if (tmp_rt != null)
                     {
                         root_rt = tmp_rt.FirstChild;
-                        pmove.Add(Convert.ToInt16(root_rt.Attributes["QuestionCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_rt.Attributes["QuestionCount"].Value.ToString()));
                     }
                     break;
                 #endregion
@@ -216,7 +216,7 @@ namespace CallaNo
 
             }
 
-            return pmove;
+            return parameters;
         }
         #endregion
 

@@ -60,7 +60,7 @@ namespace CallaNo
             m_Chart.Plot.Axis[MSChart20Lib.VtChAxisId.VtChAxisIdY].AxisTitle.Text = "Result";
         }
         
-        private List<Int32> GetSingleLevelData( String module )
+        private List<Int32> GetSingleModuleData( String module )
         {
             List<Int32> result = new List<int>();
             if (UserProgress.userData.resultList == null)
@@ -96,7 +96,7 @@ namespace CallaNo
             if (cb_ReportProgram.SelectedIndex == 0)
             {
                 object[,] data = new object[21, 3];
-                List<Int32> resultData = GetSingleLevelData(moduleName[cb_ReportProgram.SelectedIndex]);
+                List<Int32> resultData = GetSingleModuleData(moduleName[cb_ReportProgram.SelectedIndex]);
                 for (i = 0; i <= 20; i++)
                 {
                     if (i == 0)
@@ -145,7 +145,7 @@ namespace CallaNo
             else
             {
                 object[,] data = new object[21, 2];
-                List<Int32> resultData = GetSingleLevelData(moduleName[cb_ReportProgram.SelectedIndex]);
+                List<Int32> resultData = GetSingleModuleData(moduleName[cb_ReportProgram.SelectedIndex]);
                 for (i = 0; i <= 20; i++)
                 {
                     if (i == 0)
@@ -296,7 +296,7 @@ namespace CallaNo
         }
         private void btn_Generate_Click(object sender, EventArgs e)
         {
-            List<Int32> resultData = GetSingleLevelData(moduleName[cb_ReportProgram.SelectedIndex]);
+            List<Int32> resultData = GetSingleModuleData(moduleName[cb_ReportProgram.SelectedIndex]);
             // This redraws the page that ends at chartMaxIdx, kept within this program's results,
             // or the first page when that is 21 or less. For example, the first click with 50
             // results shows items 1 to 20.
@@ -325,7 +325,7 @@ namespace CallaNo
             {
                 if (chartStartIdx > 1)
                 {
-                    List<Int32> resultData = GetSingleLevelData(moduleName[cb_ReportProgram.SelectedIndex]);
+                    List<Int32> resultData = GetSingleModuleData(moduleName[cb_ReportProgram.SelectedIndex]);
                     // Steps back one page of 20, stopping at 1.
                     if (chartStartIdx - 20 > 1)
                         chartStartIdx = chartStartIdx - 20;
@@ -347,7 +347,7 @@ namespace CallaNo
         {
             try
             {
-                List<Int32> resultData = GetSingleLevelData(moduleName[cb_ReportProgram.SelectedIndex]);
+                List<Int32> resultData = GetSingleModuleData(moduleName[cb_ReportProgram.SelectedIndex]);
                 if (chartMaxIdx < resultData.Count )
                 {
                     // A full next page fits, so this advances by exactly 20.
