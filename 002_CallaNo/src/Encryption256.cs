@@ -2,7 +2,7 @@ using Chilkat;
 
 namespace CallaNo
 {
-    public static class Encrytion2
+    public static class Encryption256
     {
         static private string Encrypt(string simpletext, string key)
         {
