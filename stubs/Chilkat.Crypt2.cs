@@ -1,5 +1,5 @@
 // Stand-in for the Chilkat encryption library's Crypt2 class, which no package registry here
-// serves. It holds only the members that Encryption.cs and Encrytion2.cs call, and does real
+// serves. It holds only the members that Encryption.cs and Encryption256.cs call, and does real
 // AES-CBC through System.Security.Cryptography. UnlockComponent holds no licence: it returns false.
 using System;
 using System.Security.Cryptography;
