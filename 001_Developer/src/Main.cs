@@ -502,8 +502,8 @@ namespace Developer
                 {
                     // Selection is by text, so the row values must equal combo items. Any
                     // exception shows the package error message.
-                    cb_PACKAGE_Level.SelectedItem = lv_PACKAGE_Content.SelectedItems[0].SubItems[1].Text.ToString();
-                    cb_PACKAGE_Module.SelectedItem = lv_PACKAGE_Content.SelectedItems[0].SubItems[0].Text.ToString();
+                    cb_PACKAGE_Level.SelectedItem = lv_PACKAGE_Content.SelectedItems[0].SubItems[1].Text;
+                    cb_PACKAGE_Module.SelectedItem = lv_PACKAGE_Content.SelectedItems[0].SubItems[0].Text;
                 }
             }
             catch

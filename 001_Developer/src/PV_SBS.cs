@@ -54,7 +54,7 @@ namespace Developer
                 {
                     XmlNode node1 = node.FirstChild;
                     // Filename is read as the first attribute of File. Matching ignores case.
-                    string fileName = node1.Attributes[0].Value.ToString();
+                    string fileName = node1.Attributes[0].Value;
                     if (String.Compare(fileName, filename, true) == 0)
                     {
                         XmlNode node2 = node1.NextSibling;
@@ -97,7 +97,7 @@ namespace Developer
                 if (node is XmlElement)
                 {
                     XmlNode node1 = node.FirstChild;
-                    string fileName = node1.Attributes[0].Value.ToString();
+                    string fileName = node1.Attributes[0].Value;
                     if (String.Compare(fileName, filename, true) == 0)
                     {
                         // Read the file, in the SBS folder beside the XML file
@@ -334,15 +334,15 @@ namespace Developer
                 XmlNode par = pNode.FirstChild;
                 // The first entry is the parameter string "AppearTime,PassScore,WordCount,Margin".
                 // Every later entry is a passage file name.
-                value.Add(par.Attributes["AppearTime"].Value.ToString() + "," + par.Attributes["PassScore"].Value.ToString() +
-                    "," + par.Attributes["WordCount"].Value.ToString() + "," + par.Attributes["Margin"].Value.ToString());
+                value.Add(par.Attributes["AppearTime"].Value + "," + par.Attributes["PassScore"].Value +
+                    "," + par.Attributes["WordCount"].Value + "," + par.Attributes["Margin"].Value);
 
                 XmlNode node = xDoc.SelectSingleNode("//PV_SBS/LEVEL" + level + "/CONTENT_LIST"); // Target Node
                 foreach (XmlElement eNode in node)
                 {
                     // A passage with no children is skipped, so it lists no name.
                     if(eNode.FirstChild != null)
-                        value.Add(eNode.FirstChild.Attributes["Filename"].Value.ToString());
+                        value.Add(eNode.FirstChild.Attributes["Filename"].Value);
                 }
             }
             return value;

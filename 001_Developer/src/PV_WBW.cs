@@ -57,7 +57,7 @@ namespace Developer
                 // is saved.
                 string[] strData = item.Split(Main.chrSeparators);
                 XmlNode node = root;
-                XmlElement myElement = (XmlElement)doc.CreateElement("Content");
+                XmlElement myElement = doc.CreateElement("Content");
                
                 myElement.SetAttribute("Sentence", strData[0]);
                 myElement.SetAttribute("Answer1", strData[1]);
@@ -114,8 +114,8 @@ namespace Developer
             {
                 XmlNode node = root.FirstChild;
                 // Settings are joined in the same order PV_WBW_UpdateLevelParameter reads them.
-                list.Add(node.Attributes["AppearTime"].Value.ToString() + "," + node.Attributes["PassScore"].Value.ToString() + "," + node.Attributes["FPDistanceFrom"].Value.ToString()
-                    + "," + node.Attributes["FPDistanceTo"].Value.ToString());
+                list.Add(node.Attributes["AppearTime"].Value + "," + node.Attributes["PassScore"].Value + "," + node.Attributes["FPDistanceFrom"].Value
+                    + "," + node.Attributes["FPDistanceTo"].Value);
                 
                 XmlNode nl = doc.SelectSingleNode("//PV_WBW/LEVEL" + level.ToString() + "/CONTENT_LIST");
 

@@ -69,7 +69,7 @@ namespace Developer
                         XmlNode innode = node.FirstChild;
                         if (innode != null)
                         {
-                            string strContent = innode.Attributes[0].Value.ToString();
+                            string strContent = innode.Attributes[0].Value;
 
                             // File names are compared without regard to case.
                             if (string.Compare(strContent, filename, true) == 0)
@@ -125,7 +125,7 @@ namespace Developer
                         XmlNode innode = node.FirstChild;
                         if (innode != null)
                         {
-                            string strContent = innode.Attributes[0].Value.ToString();
+                            string strContent = innode.Attributes[0].Value;
 
                             if (string.Compare(strContent, filename, true) == 0)
                             {
@@ -322,7 +322,7 @@ namespace Developer
                                 // Each item needs five '^'-separated parts. Fewer throw before
                                 // anything is saved.
                                 string[] strData = chItem.Split(Main.chrSeparators);
-                                XmlElement myElement = (XmlElement)doc.CreateElement("Content");
+                                XmlElement myElement = doc.CreateElement("Content");
 
                                 myElement.SetAttribute("Question", strData[0]);
                                 myElement.SetAttribute("Answer1", strData[1]);
@@ -355,10 +355,10 @@ namespace Developer
                 XmlNode root = doc.SelectSingleNode("//" + xmlRoot[type] + "/LEVEL" + level.ToString() + "/CONTENT_LIST");
                 // A missing CONTENT_LIST returns without a message and without saving.
                 if (root == null) return;
-                XmlElement xelement = (XmlElement)doc.CreateElement("PASSAGE");
-                XmlElement xFilename = (XmlElement)doc.CreateElement("File");
-                XmlElement xQA = (XmlElement)doc.CreateElement("QA");
-                XmlElement yelement = (XmlElement)doc.CreateElement("Content");
+                XmlElement xelement = doc.CreateElement("PASSAGE");
+                XmlElement xFilename = doc.CreateElement("File");
+                XmlElement xQA = doc.CreateElement("QA");
+                XmlElement yelement = doc.CreateElement("Content");
 
                 xFilename.SetAttribute("Filename", filename);
 
@@ -413,24 +413,24 @@ namespace Developer
                     if (type == 0)
                     {
                         // The type 0 order here is AppearTime,PassScore,WordCount,Margin.
-                        passages.Add(node.Attributes["AppearTime"].Value.ToString() + "," + node.Attributes["PassScore"].Value.ToString() + "," +
-                            node.Attributes["WordCount"].Value.ToString() + "," + node.Attributes["Margin"].Value.ToString());
+                        passages.Add(node.Attributes["AppearTime"].Value + "," + node.Attributes["PassScore"].Value + "," +
+                            node.Attributes["WordCount"].Value + "," + node.Attributes["Margin"].Value);
                     }
                     else if (type == 1)
                     {
-                        passages.Add(node.Attributes["HighlightWord"].Value.ToString() + "," + node.Attributes["HighlightTime"].Value.ToString() + "," +
-                            node.Attributes["HighlightSpeed"].Value.ToString() + "," + node.Attributes["Margin"].Value.ToString() + "," +
-                            node.Attributes["HighlightWidth"].Value.ToString() + "," + node.Attributes["QuestionCount"].Value.ToString());
+                        passages.Add(node.Attributes["HighlightWord"].Value + "," + node.Attributes["HighlightTime"].Value + "," +
+                            node.Attributes["HighlightSpeed"].Value + "," + node.Attributes["Margin"].Value + "," +
+                            node.Attributes["HighlightWidth"].Value + "," + node.Attributes["QuestionCount"].Value);
                     }
                     else
-                        passages.Add(node.Attributes["QuestionCount"].Value.ToString());
+                        passages.Add(node.Attributes["QuestionCount"].Value);
 
                     XmlNode nl = doc.SelectSingleNode("//" + xmlRoot[type] + "/LEVEL" + level.ToString() + "/CONTENT_LIST");
 
                     // Childless PASSAGE elements are skipped. The Filename attribute must exist on
                     // the first child, or this line throws.
                     foreach (XmlElement childNode in nl)
-                        if (childNode.FirstChild != null) passages.Add(childNode.FirstChild.Attributes["Filename"].Value.ToString());
+                        if (childNode.FirstChild != null) passages.Add(childNode.FirstChild.Attributes["Filename"].Value);
                 }
 
                 return passages;

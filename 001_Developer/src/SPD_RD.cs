@@ -76,7 +76,7 @@ namespace Developer
                         // as it was, since nothing is saved yet.
                         string[] strData = item.Split(Main.chrSeparators);
                         XmlNode node = root;
-                        XmlElement myElement = (XmlElement)doc.CreateElement("Content");
+                        XmlElement myElement = doc.CreateElement("Content");
                     
                         myElement.SetAttribute("Question", strData[0]);
                         myElement.SetAttribute("Answer1", strData[1]);
@@ -150,7 +150,7 @@ namespace Developer
                     XmlNode node = root.FirstChild;
                     // The first entry is always the settings; the entries after it are one per
                     // Content element.
-                    QuestionList.Add(node.Attributes["PassScore"].Value.ToString() + "," + node.Attributes["QuestionCount"].Value.ToString());
+                    QuestionList.Add(node.Attributes["PassScore"].Value + "," + node.Attributes["QuestionCount"].Value);
                     
                     XmlNode nl = doc.SelectSingleNode("//SPDRD/LEVEL" + level.ToString() + "/CONTENT_LIST");
 

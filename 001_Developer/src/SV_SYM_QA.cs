@@ -159,11 +159,11 @@ namespace Developer
             if (level1 != null)
             {
                 XmlNode x1 = level1.FirstChild;
-                contentList.Add(x1.Attributes["AppearTime"].Value.ToString() + "," + 
-                                x1.Attributes["PassScore"].Value.ToString() + "," +
-                                x1.Attributes["SymbolCount"].Value.ToString() + "," +
-                                x1.Attributes["CorrectSymbol"].Value.ToString() + "," +
-                                x1.Attributes["WrongSymbol"].Value.ToString());
+                contentList.Add(x1.Attributes["AppearTime"].Value + "," + 
+                                x1.Attributes["PassScore"].Value + "," +
+                                x1.Attributes["SymbolCount"].Value + "," +
+                                x1.Attributes["CorrectSymbol"].Value + "," +
+                                x1.Attributes["WrongSymbol"].Value);
 
                 XmlNode contentListNode = xdocument.SelectSingleNode("//SVSYM/LEVEL" + level.ToString() + "/CONTENT_LIST");
                 foreach (XmlElement xe in contentListNode)
@@ -307,9 +307,9 @@ namespace Developer
             if (level1 != null)
             {
                 XmlNode x1 = level1.FirstChild;
-                SentenceList.Add(x1.Attributes["AppearTime"].Value.ToString() + "," + 
-                                 x1.Attributes["PassScore"].Value.ToString() + "," +
-                                 x1.Attributes["QuestionCount"].Value.ToString());
+                SentenceList.Add(x1.Attributes["AppearTime"].Value + "," + 
+                                 x1.Attributes["PassScore"].Value + "," +
+                                 x1.Attributes["QuestionCount"].Value);
 
                 XmlNode contentListNode = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
                 // Every child of CONTENT_LIST must be an element with at least five attributes, or

@@ -128,10 +128,10 @@ namespace CallaNo
                     if (tmp_wbw != null)
                     {
                         root_wbw = tmp_wbw.FirstChild;
-                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["AppearTime"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["PassScore"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceFrom"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceTo"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["AppearTime"].Value));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["PassScore"].Value));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceFrom"].Value));
+                        parameters.Add(Convert.ToInt16(root_wbw.Attributes["FPDistanceTo"].Value));
                     }
                     break;
                 #endregion
@@ -143,10 +143,10 @@ namespace CallaNo
                     if (tmp_sbs != null)
                     {
                         root_sbs = tmp_sbs.FirstChild;
-                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["AppearTime"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["PassScore"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["Margin"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["WordCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["AppearTime"].Value));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["PassScore"].Value));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["Margin"].Value));
+                        parameters.Add(Convert.ToInt16(root_sbs.Attributes["WordCount"].Value));
                     }
                     break;
                 #endregion
@@ -158,9 +158,9 @@ namespace CallaNo
                     if (tmp_svqa != null)
                     {
                         root_svqa = tmp_svqa.FirstChild;
-                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["AppearTime"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["PassScore"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["QuestionCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["AppearTime"].Value));
+                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["PassScore"].Value));
+                        parameters.Add(Convert.ToInt16(root_svqa.Attributes["QuestionCount"].Value));
                     }
                     break;
                 #endregion
@@ -172,11 +172,11 @@ namespace CallaNo
                     if (tmp_svsym != null)
                     {
                         root_svsym = tmp_svsym.FirstChild;
-                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["AppearTime"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["PassScore"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["SymbolCount"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["CorrectSymbol"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["WrongSymbol"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["AppearTime"].Value));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["PassScore"].Value));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["SymbolCount"].Value));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["CorrectSymbol"].Value));
+                        parameters.Add(Convert.ToInt16(root_svsym.Attributes["WrongSymbol"].Value));
                     }
 
                     break;
@@ -189,12 +189,12 @@ namespace CallaNo
                     if (tmp_spdrd != null)
                     {
                         root_spdrd = tmp_spdrd.FirstChild;
-                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWord"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightTime"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightSpeed"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["Margin"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWidth"].Value.ToString()));
-                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["QuestionCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWord"].Value));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightTime"].Value));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightSpeed"].Value));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["Margin"].Value));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["HighlightWidth"].Value));
+                        parameters.Add(Convert.ToInt16(root_spdrd.Attributes["QuestionCount"].Value));
                     }
                     break;
                 #endregion
@@ -206,7 +206,7 @@ namespace CallaNo
                     if (tmp_rt != null)
                     {
                         root_rt = tmp_rt.FirstChild;
-                        parameters.Add(Convert.ToInt16(root_rt.Attributes["QuestionCount"].Value.ToString()));
+                        parameters.Add(Convert.ToInt16(root_rt.Attributes["QuestionCount"].Value));
                     }
                     break;
                 #endregion
@@ -257,7 +257,7 @@ namespace CallaNo
             {
                 foreach (XmlElement node in tmp_spdrd)
                 {
-                    if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value.ToString());
+                    if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value);
                 }
             }
 
@@ -453,7 +453,7 @@ namespace CallaNo
                         if (node2 is XmlElement)
                         {
                             XmlNode root = node2.FirstChild;
-                            string root_val = root.Attributes[0].Value.ToString();
+                            string root_val = root.Attributes[0].Value;
                             if (string.Compare(root_val, filename, true) == 0)
                             {
                                 XmlNode qalist_node = root.NextSibling;
@@ -503,7 +503,7 @@ namespace CallaNo
             {
                 foreach (XmlElement node in tmp)
                 {
-                    if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value.ToString());
+                    if (node.FirstChild != null) list.Add(node.FirstChild.Attributes["Filename"].Value);
                 }
             }
 

@@ -72,8 +72,8 @@ namespace CallaNo
                     XmlElement el = (XmlElement)node;
                     // A missing Level or Type attribute throws NullReferenceException; a
                     // non-numeric Level, or one outside Int16 range, throws.
-                    progdata.level = Convert.ToInt16(el.Attributes["Level"].Value.ToString());
-                    progdata.module = el.Attributes["Type"].Value.ToString();
+                    progdata.level = Convert.ToInt16(el.Attributes["Level"].Value);
+                    progdata.module = el.Attributes["Type"].Value;
                     userProgram.Add(progdata);
                 }
             }
@@ -101,10 +101,10 @@ namespace CallaNo
 
                     // Idx is compared as text, so "01" does not match 1. The first match wins, and
                     // no match returns level 0 with an empty module.
-                    if ( el.Attributes["Idx"].Value.ToString() == programIdx.ToString())
+                    if ( el.Attributes["Idx"].Value == programIdx.ToString())
                     {
-                        progdata.level = Convert.ToInt16(el.Attributes["Level"].Value.ToString());
-                        progdata.module = el.Attributes["Type"].Value.ToString();
+                        progdata.level = Convert.ToInt16(el.Attributes["Level"].Value);
+                        progdata.module = el.Attributes["Type"].Value;
                         break;
                     }
                 }
@@ -164,7 +164,7 @@ namespace CallaNo
                     if (node.Attributes.Count != 5)
                         continue;
 
-                    string passage = node.Attributes[4].Value.ToString();
+                    string passage = node.Attributes[4].Value;
                     // Empty names are skipped; duplicates are kept, one per use.
                     if (passage != "" && passage != null)
                         usedPassages.Add(passage);
@@ -201,8 +201,8 @@ namespace CallaNo
                 return false;
 
 
-            userData.programIndex = Convert.ToInt16(progressNode.Attributes["Idx"].Value.ToString());
-            userData.highestLevel = Convert.ToInt16(progressNode.Attributes["Level"].Value.ToString());
+            userData.programIndex = Convert.ToInt16(progressNode.Attributes["Idx"].Value);
+            userData.highestLevel = Convert.ToInt16(progressNode.Attributes["Level"].Value);
 
 
             XmlNode resultNodes = doc.SelectSingleNode("//USER//Detail");
@@ -221,12 +221,12 @@ namespace CallaNo
                     if (node.Attributes.Count < 4)
                         continue;
 
-                    rdata.Module = node.Attributes[0].Value.ToString();
-                    rdata.Level = Convert.ToInt16(node.Attributes[1].Value.ToString());
+                    rdata.Module = node.Attributes[0].Value;
+                    rdata.Level = Convert.ToInt16(node.Attributes[1].Value);
                     // Parsed with the current culture, as it was written, so files only round-trip
                     // under the same regional settings.
-                    rdata.Date = Convert.ToDateTime(node.Attributes[2].Value.ToString());
-                    rdata.Score = Convert.ToInt32(node.Attributes[3].Value.ToString());
+                    rdata.Date = Convert.ToDateTime(node.Attributes[2].Value);
+                    rdata.Score = Convert.ToInt32(node.Attributes[3].Value);
 
                     userData.resultList.Add(rdata);
 
@@ -315,7 +315,7 @@ namespace CallaNo
                 }
 
                 if (cnt > 0)
-                    avgScore = (double)total / (double)cnt;
+                    avgScore = (double)total / cnt;
                 else
                     avgScore = 0;
             }
