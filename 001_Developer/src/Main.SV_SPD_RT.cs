@@ -196,8 +196,7 @@ namespace Developer
 
         private void cb_SV_SYM_Font_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Font theFont = new Font(cb_SV_SYM_Font.SelectedItem.ToString(), 12, FontStyle.Regular);
-            tb_SV_SYM_SymbolSet.Font = theFont;
+            tb_SV_SYM_SymbolSet.Font = new Font(cb_SV_SYM_Font.SelectedItem.ToString(), 12, FontStyle.Regular);
         }
 
         private void btn_SV_SYM_Add_Click(object sender, EventArgs e)

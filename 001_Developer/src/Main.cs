@@ -39,8 +39,7 @@ namespace Developer
             cb_SV_SYM_Font.SelectedIndex = 0;
             // The symbol set box is drawn in the font chosen here (12 pt, regular). The first
             // entry is selected, so it opens with that family.
-            Font Font_SymbolSet = new Font(cb_SV_SYM_Font.SelectedItem.ToString(), 12, FontStyle.Regular);
-            tb_SV_SYM_SymbolSet.Font = Font_SymbolSet;
+            tb_SV_SYM_SymbolSet.Font = new Font(cb_SV_SYM_Font.SelectedItem.ToString(), 12, FontStyle.Regular);
             // end initialization
 
             // just initialize the PV_WBW_Sentence display

@@ -56,14 +56,13 @@ namespace Developer
                 // Each item must be Sentence^Answer1^Answer2. Fewer parts throw before anything
                 // is saved.
                 string[] strData = item.Split(Main.chrSeparators);
-                XmlNode node = root;
                 XmlElement myElement = doc.CreateElement("Content");
                
                 myElement.SetAttribute("Sentence", strData[0]);
                 myElement.SetAttribute("Answer1", strData[1]);
                 myElement.SetAttribute("Answer2", strData[2]);
 
-                node.AppendChild(myElement);
+                root.AppendChild(myElement);
 
             }
 

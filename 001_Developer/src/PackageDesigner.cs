@@ -59,12 +59,11 @@ namespace Developer
                 // without a comma throws here, before anything is saved. Idx restarts at 1 on
                 // every update.
                 splitString = item.Split(delimiterChars);
-                XmlNode parentNode = xPackage;
                 XmlElement mNode = xDoc.CreateElement("Module");
                 mNode.SetAttribute("Idx", index.ToString());
                 mNode.SetAttribute("Type", splitString[0]);
                 mNode.SetAttribute("Level", splitString[1]);
-                parentNode.AppendChild(mNode);
+                xPackage.AppendChild(mNode);
                 index++;
             }
             xDoc.Save(PKG_File);

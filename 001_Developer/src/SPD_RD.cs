@@ -75,7 +75,6 @@ namespace Developer
                         // than five parts this throws IndexOutOfRangeException, and the file stays
                         // as it was, since nothing is saved yet.
                         string[] strData = item.Split(Main.chrSeparators);
-                        XmlNode node = root;
                         XmlElement myElement = doc.CreateElement("Content");
                     
                         myElement.SetAttribute("Question", strData[0]);
@@ -84,7 +83,7 @@ namespace Developer
                         myElement.SetAttribute("Answer3", strData[3]);
                         myElement.SetAttribute("Answer4", strData[4]);
 
-                        node.AppendChild(myElement);
+                        root.AppendChild(myElement);
 
                     }
 

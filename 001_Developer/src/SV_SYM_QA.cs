@@ -81,12 +81,11 @@ namespace Developer
                 // Only the first two fields are used. An entry with no comma has no raw[1] and
                 // throws, before anything is saved.
                 string[] raw = content.Split(chrSeparators);
-                XmlNode curr = V_topnode;
                 XmlElement eWord = xdocument.CreateElement("Content");
 
                 eWord.SetAttribute("Symbol", raw[0]);
                 eWord.SetAttribute("Font", raw[1]);
-                curr.AppendChild(eWord);
+                V_topnode.AppendChild(eWord);
             }
 
             xdocument.Save(fileName);
@@ -239,7 +238,6 @@ namespace Developer
             foreach (string content in SentenceList)
             {
                 string[] raw = content.Split(Main.chrSeparators);
-                XmlNode curr = V_topnode;
                 XmlElement eWord = xdocument.CreateElement("Content");
 
                 eWord.SetAttribute("Question", raw[0]);
@@ -247,7 +245,7 @@ namespace Developer
                 eWord.SetAttribute("Answer2", raw[2]);
                 eWord.SetAttribute("Answer3", raw[3]);
                 eWord.SetAttribute("Answer4", raw[4]);
-                curr.AppendChild(eWord);
+                V_topnode.AppendChild(eWord);
             }
 
             xdocument.Save(SV_File);

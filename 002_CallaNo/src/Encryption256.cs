@@ -19,16 +19,11 @@ namespace CallaNo
             crypt.EncodingMode = "hex";
 
             //initial vector        
-            string ivHex = "1234567890123456";
-            crypt.SetEncodedIV(ivHex, "ascii");
-            string keyHex = key;
-            crypt.SetEncodedKey(keyHex, "ascii");
-
-            string textToEncrypt = simpletext;
+            crypt.SetEncodedIV("1234567890123456", "ascii");
+            crypt.SetEncodedKey(key, "ascii");
 
             //  Encrypt...
-            string encStr = crypt.EncryptStringENC(textToEncrypt);
-            return encStr;
+            return crypt.EncryptStringENC(simpletext);
 
         }
 
@@ -47,15 +42,12 @@ namespace CallaNo
             crypt.EncodingMode = "hex";
 
             //initial vector        
-            string ivHex = "1234567890123456";
-            crypt.SetEncodedIV(ivHex, "ascii");
+            crypt.SetEncodedIV("1234567890123456", "ascii");
             
-            string keyHex = key;
-            crypt.SetEncodedKey(keyHex, "ascii");
+            crypt.SetEncodedKey(key, "ascii");
                       
             //  Decrypt...
-            string plainAgain = crypt.DecryptStringENC(encrypted_text);
-            return plainAgain;
+            return crypt.DecryptStringENC(encrypted_text);
         }
     }
 }

@@ -678,8 +678,7 @@ namespace CallaNo
 
              foreach (string word in randomList)
              {
-                 var item1 = new ListViewItem(word);
-                 lv_SV.Items.Add(item1);
+                 lv_SV.Items.Add(new ListViewItem(word));
              }
              p.X -= 5;
              p.Y -= 5;
@@ -734,9 +733,8 @@ namespace CallaNo
 
                 lbl_FocalPoint.Visible = false;
 
-                Font font = new Font("Arial", 16, FontStyle.Bold);
                 lbl_SV_Question.AutoSize = true;
-                lbl_SV_Question.Font = font;
+                lbl_SV_Question.Font = new Font("Arial", 16, FontStyle.Bold);
 
                 lbl_SV_Question.Text = "";
                     
@@ -961,8 +959,7 @@ namespace CallaNo
                 symbolOut = symbolOut.Remove(randomPosition, 1);
 
                 symbolOut3 += symbolCharacter;
-                var item1 = new ListViewItem(symbolCharacter);
-                lv_SV.Items.Add(item1);
+                lv_SV.Items.Add(new ListViewItem(symbolCharacter));
 
 
 
@@ -1032,8 +1029,7 @@ namespace CallaNo
 
                 lbl_FocalPoint.Visible = false;
                 
-                Font font = new Font(material[0], 48, FontStyle.Bold);
-                lbl_SV_Question.Font = font;
+                lbl_SV_Question.Font = new Font(material[0], 48, FontStyle.Bold);
 
                 lbl_SV_Question.Location = p;
                 // material[1] must hold at least SymbolCount characters here, or Substring throws
@@ -1130,10 +1126,9 @@ namespace CallaNo
                     RTWPM = Convert.ToInt32 ( wpm);
                     String minutes = RTTime.Minutes.ToString();
                     String seconds = (RTTime.Seconds % 60).ToString();
-                    String sec = Convert.ToInt32(wpm).ToString();
                     tb_SPDRD.Text = "\n\n   Summary :\n      - Number of words in the passage : " + wordCount.Length.ToString()
                         + "\n      - Time needed to finish reading : " + minutes + " min " + seconds + " sec"
-                        + "\n      - Reading Speed : " + sec + " Word Per Minute"
+                        + "\n      - Reading Speed : " + RTWPM.ToString() + " Word Per Minute"
                         + "\n\n      Click on 'Continue' to proceed to the comprehension test.";
                     
                     // Clears any earlier click so Continue has to be pressed after the summary
@@ -1339,9 +1334,8 @@ namespace CallaNo
 
         private void ShowClickContinue()
         {
-            Font font = new Font("Arial", 16, FontStyle.Bold);
             lbl_SV_Question.AutoSize = true;
-            lbl_SV_Question.Font = font;
+            lbl_SV_Question.Font = new Font("Arial", 16, FontStyle.Bold);
 
             lbl_SV_Question.Text = "Click 'Continue'";
 
@@ -2427,8 +2421,7 @@ namespace CallaNo
 
                     lv_SV.Items.RemoveAt(lv_SV.SelectedItems[0].Index);
 
-                    var item1 = new ListViewItem(txt);
-                    lv_SV_Correct.Items.Add(item1);
+                    lv_SV_Correct.Items.Add(new ListViewItem(txt));
 
                     if (curData.Type == "SV - QA")
                         lbl_Question.Text = "Picks all correct answers : " + (curData.QuestionCount - lv_SV_Correct.Items.Count).ToString() + " remains";
@@ -2450,8 +2443,7 @@ namespace CallaNo
                 string txt=lv_SV_Correct.SelectedItems[0].Text;
                 lv_SV_Correct.Items.RemoveAt(lv_SV_Correct.SelectedItems[0].Index);
 
-                var item1 = new ListViewItem(txt);
-                lv_SV.Items.Add(item1);
+                lv_SV.Items.Add(new ListViewItem(txt));
                 if (curData.Type == "SV - QA")
                     lbl_Question.Text = "Picks all correct answers : " + (curData.QuestionCount - lv_SV_Correct.Items.Count).ToString() + " remains";
                 else

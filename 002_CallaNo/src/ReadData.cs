@@ -272,7 +272,6 @@ namespace CallaNo
         public static void ReadPVMaterial(int Level, TestMode mode)
         {
             PV_Data pd_tc = new PV_Data();
-            int TestLevel = Level;
             char[] delimiter = { ',' };
             string[] DataSet;
 
@@ -282,18 +281,17 @@ namespace CallaNo
             //PV - WBW
             if (tparas[1] == "WBW")
             {
-                List<int> listparam_wbw = GetParameter("PV - WBW", TestLevel);
-                List<string> wbw = GetWBWSentence(TestLevel);
+                List<int> listparam_wbw = GetParameter("PV - WBW", Level);
+                List<string> wbw = GetWBWSentence(Level);
 
-                foreach (string node in wbw)
+                foreach (string wbwdata in wbw)
                 {
-                    string wbwdata = node;
                     pd_tc.AppearTime  = listparam_wbw[0];
                     pd_tc.PassScore = listparam_wbw[1];
                     pd_tc.FocalDistanceFrom = listparam_wbw[2];
                     pd_tc.FocalDistanceTo = listparam_wbw[3];                                        
                     pd_tc.Type = "PV - WBW";
-                    pd_tc.Level = TestLevel;
+                    pd_tc.Level = Level;
                     DataSet = wbwdata.Split(Main.chrSeparators, StringSplitOptions.None);
                     pd_tc.WBWData = DataSet[0] + "^" + DataSet[1] + "^" + DataSet[2];                    
                     pd_tc.passageName = DataSet[0];
@@ -305,8 +303,8 @@ namespace CallaNo
             //PV - SBS
             if (tparas[2] == "SBS")
             {
-                List<int> listparam_sbs = GetParameter("PV - SBS", TestLevel);
-                List<string> sbs = SBS_GetPassageList(TestLevel);
+                List<int> listparam_sbs = GetParameter("PV - SBS", Level);
+                List<string> sbs = SBS_GetPassageList(Level);
                 foreach (string node in sbs)
                 {
                     pd_tc.AppearTime = listparam_sbs[0];
@@ -314,9 +312,9 @@ namespace CallaNo
                     pd_tc.Margin = listparam_sbs[2];
                     pd_tc.WordCount = listparam_sbs[3];
                     pd_tc.Type = "PV - SBS";
-                    pd_tc.Level = TestLevel;
+                    pd_tc.Level = Level;
                     pd_tc.passageName = node;
-                    pd_tc.SBS_QA = GetQA(node, TestLevel, contentType.SBS);                    
+                    pd_tc.SBS_QA = GetQA(node, Level, contentType.SBS);                    
                     pd_tc.SBSFilePath = node;
                     pd.Add(pd_tc);
                 }
@@ -326,17 +324,16 @@ namespace CallaNo
             //SV - QA
             if (tparas[3] == "QA")
             {
-                List<int> listparam_svqa = GetParameter("SV - QA", TestLevel);
-                List<string> svqa = SV_GetQA(TestLevel);
+                List<int> listparam_svqa = GetParameter("SV - QA", Level);
+                List<string> svqa = SV_GetQA(Level);
 
-                foreach (string node in svqa)
+                foreach (string svqadata in svqa)
                 {
-                    string svqadata = node;
                     pd_tc.AppearTime = listparam_svqa[0];
                     pd_tc.PassScore = listparam_svqa[1];
                     pd_tc.QuestionCount= listparam_svqa[2];                    
                     pd_tc.Type = "SV - QA";
-                    pd_tc.Level = TestLevel;
+                    pd_tc.Level = Level;
                     pd_tc.passageName = "";
                     pd_tc.QAData = svqadata;
                     pd.Add(pd_tc);
@@ -347,8 +344,8 @@ namespace CallaNo
             //SV - SYMBOL
             if (tparas[4] == "SYM")
             {
-                List<int> listparam_svsym = GetParameter("SV - SYMBOL", TestLevel);
-                List<string> svsym = SV_GetSymbols(TestLevel);
+                List<int> listparam_svsym = GetParameter("SV - SYMBOL", Level);
+                List<string> svsym = SV_GetSymbols(Level);
 
                 foreach (string node in svsym)
                 {
@@ -358,7 +355,7 @@ namespace CallaNo
                     pd_tc.CorrectSymbol = listparam_svsym[3];
                     pd_tc.WrongSymbol = listparam_svsym[4];                    
                     pd_tc.Type = "SV - SYMBOL";
-                    pd_tc.Level = TestLevel;
+                    pd_tc.Level = Level;
                     pd_tc.passageName = "";
                     pd_tc.SYMData = node;
                     pd.Add(pd_tc);
@@ -371,13 +368,12 @@ namespace CallaNo
             //SPDRD [Highlight Test]
             if (tparas[5] == "HIGHLIGHT" || tparas[6] == "MARGIN")
             {
-                List<int> listparam_spdrd = GetParameter("SPDRD", TestLevel);
-                List<string> spdrd = GetFilename(TestLevel, contentType.SPDRD);
+                List<int> listparam_spdrd = GetParameter("SPDRD", Level);
+                List<string> spdrd = GetFilename(Level, contentType.SPDRD);
                 int cnt = 0;
 
-                foreach (string node in spdrd)
+                foreach (string spdrd_filename in spdrd)
                 {
-                    string spdrd_filename = node;
                     pd_tc.HighlightWord = listparam_spdrd[0];
                     pd_tc.HighlightTime = listparam_spdrd[1];                    
                     pd_tc.HighlightSpeed = listparam_spdrd[2];
@@ -397,8 +393,8 @@ namespace CallaNo
                     }
 
                     cnt++;
-                    pd_tc.Level = TestLevel;
-                    pd_tc.SPDRD_QA = GetQA(spdrd_filename, TestLevel, contentType.SPDRD);                    
+                    pd_tc.Level = Level;
+                    pd_tc.SPDRD_QA = GetQA(spdrd_filename, Level, contentType.SPDRD);                    
                     pd_tc.SPDRDFilePath = spdrd_filename;
                     pd.Add(pd_tc);
 
@@ -407,18 +403,17 @@ namespace CallaNo
             //READING TEXT            
             if (mode == TestMode.Regular || tparas[7] == "RT")
             {
-                List<int> listparam_rt = GetParameter("READING TEST", TestLevel);
-                List<string> rt = GetFilename(TestLevel, contentType.RT);
+                List<int> listparam_rt = GetParameter("READING TEST", Level);
+                List<string> rt = GetFilename(Level, contentType.RT);
 
                 int rtcnt = 0;
-                foreach (string node in rt)
+                foreach (string rt_filename in rt)
                 {
-                    string rt_filename = node;
                     pd_tc.QuestionCount = listparam_rt[0];
                     pd_tc.Type = "READING TEST";
                     rtcnt++;
-                    pd_tc.Level = TestLevel;
-                    pd_tc.RT_QA = GetQA(rt_filename, TestLevel, contentType.RT);
+                    pd_tc.Level = Level;
+                    pd_tc.RT_QA = GetQA(rt_filename, Level, contentType.RT);
                     pd_tc.RTFilePath = rt_filename;
                     pd_tc.passageName = rt_filename;
                     pd.Add(pd_tc);
