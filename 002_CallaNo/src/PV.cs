@@ -333,7 +333,7 @@ namespace CallaNo
         /// </summary>
         private void ReadSPDMaterialIntoLines(int Margin )
         {
-            int wordsPerLine = 72;
+            int charsPerLine = 72;
 
             string passage= ReadData.GetPassageContents(curData.SPDRDFilePath, curData.Level, contentType.SPDRD);
                 
@@ -348,10 +348,10 @@ namespace CallaNo
             while (wordIndex < material.GetLength(0))
             {
                 SPDRDLine.Add("");
-                while (SPDRDLine[lineCount].Length <= wordsPerLine && wordIndex < material.GetLength(0))
+                while (SPDRDLine[lineCount].Length <= charsPerLine && wordIndex < material.GetLength(0))
                 {
                     int length=SPDRDLine[lineCount].Length + material[wordIndex].Length+1;
-                    if (length <= wordsPerLine)
+                    if (length <= charsPerLine)
                     {
                         SPDRDLine[lineCount] += material[wordIndex] + " ";
                         wordIndex++;

@@ -17,7 +17,7 @@ namespace CallaNo
         private Rectangle WorkArea = new Rectangle();
         /// <summary>
         /// 1074 is the expanded width that shows the chart, and 402 is the collapsed width that
-        /// shows only the list and totals. The constructor starts the form collapsed at 402.
+        /// shows only the list and totals. The constructor starts the form collapsed.
         /// </summary>
         private Int32 chartWidth = 1074, noChartWidth = 402;
         /// <summary>
@@ -35,8 +35,8 @@ namespace CallaNo
             
             cb_ReportProgram.SelectedIndex = 0;
             nm_Level.Value = 1;
-            // Starts collapsed, so this width must match noChartWidth.
-            Size = new Size(402,495);
+            // Starts collapsed.
+            Size = new Size(noChartWidth, 495);
             btn_Chart.Text = "More >";
             // Row 0 holds the series names and column 0 holds the row labels T1 to T20, so the
             // chart gets 20 empty bars before any data is loaded.
