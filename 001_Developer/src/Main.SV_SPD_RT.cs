@@ -12,57 +12,57 @@ namespace Developer
 
         private void btn_SV_Save_Click(object sender, EventArgs e)
         {
-            int appearTime, correctCount, wrongCount;
+            int val, correctCount, wrongCount;
 
             try
             {
                 #region ValidationRules for SEE QA Mode
 
-                appearTime = Convert.ToInt32(tb_SV_QA_AppearTime.Text);
-                if (!(appearTime >= 10 && appearTime <= 10000))
+                val = Convert.ToInt32(tb_SV_QA_AppearTime.Text);
+                if (!(val >= 10 && val <= 10000))
                 {
                     MessageBox.Show("Appear Time (SV QA Mode) must be between 10 and 10000", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return; 
                 }
 
-                appearTime = Convert.ToInt32(tb_SV_QA_PassScore.Text);
-                if (!(appearTime >= 1 && appearTime <= 100))
+                val = Convert.ToInt32(tb_SV_QA_PassScore.Text);
+                if (!(val >= 1 && val <= 100))
                 {
                     MessageBox.Show("Pass Score (SV QA Mode) must be between 1 and 100", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
-                appearTime = Convert.ToInt32(tb_SV_QA_QuestionCount.Text);
-                if (!(appearTime >= 1 && appearTime <= 20))
+                val = Convert.ToInt32(tb_SV_QA_QuestionCount.Text);
+                if (!(val >= 1 && val <= 20))
                 {
                     MessageBox.Show("Question Count (SV QA Mode) must be between 1 and 20", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 #endregion
                 #region ValidationRules for SEE SYM Mode
-                appearTime = Convert.ToInt32(tb_SV_SYM_AppearTime.Text);
-                if (!(appearTime >= 10 && appearTime <= 10000))
+                val = Convert.ToInt32(tb_SV_SYM_AppearTime.Text);
+                if (!(val >= 10 && val <= 10000))
                 {
                     MessageBox.Show("Appear Time (SV SYM Mode) must be between 10 and 10000", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
-                appearTime = Convert.ToInt32(tb_SV_SYM_Count.Text);
+                val = Convert.ToInt32(tb_SV_SYM_Count.Text);
                 correctCount = Convert.ToInt32(tb_SV_SYM_CorrentCount.Text);
                 wrongCount = Convert.ToInt32(tb_SV_SYM_WrongCount.Text);
-                if (!(appearTime >= 1 && appearTime <= 100))
+                if (!(val >= 1 && val <= 100))
                 {
                     MessageBox.Show("Symbol Count (SV SYM Mode) must be between 1 and 100", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
-                if (!(correctCount + wrongCount <= appearTime))
+                if (!(correctCount + wrongCount <= val))
                 {
                     MessageBox.Show("Sum of Correct Count & Wrong Count can not be greater than Symbol Count (SV SYM Mode)", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
-                appearTime = Convert.ToInt32(tb_SV_SYM_PassScore.Text);
-                if (!(appearTime >= 1 && appearTime <= 100))
+                val = Convert.ToInt32(tb_SV_SYM_PassScore.Text);
+                if (!(val >= 1 && val <= 100))
                 {
                     MessageBox.Show("Pass Score (SV SYM Mode) must be between 1 and 100", "Developer Module", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
