@@ -164,17 +164,17 @@ namespace Developer
 
             var contents = SV_QA.SV_QA_GetLevelContents(cb_SV_Level.SelectedIndex + 1);
 
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
             string[] strSentence;
             int counter = 0;
             foreach (string content in contents)
             {
-                strSentence = content.Split(chrSeparators);
+                strSentence = content.Split(commaSeparators);
 
 
                 if (counter == 0)
                 {
-                    strSentence = content.Split(chrSeparators, StringSplitOptions.RemoveEmptyEntries);
+                    strSentence = content.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
                     tb_SV_QA_AppearTime.Text = strSentence[0];
                     tb_SV_QA_PassScore.Text = strSentence[1];
                     tb_SV_QA_QuestionCount.Text = strSentence[2];
@@ -277,17 +277,17 @@ namespace Developer
 
             var contents = Developer.SV_SYM.GetLevelContents(cb_SV_Level.SelectedIndex + 1);
 
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
             string[] strSentence;
             int counter = 0;
             foreach (string content in contents)
             {
-                strSentence = content.Split(chrSeparators);
+                strSentence = content.Split(commaSeparators);
 
 
                 if (counter == 0)
                 {
-                    strSentence = content.Split(chrSeparators, StringSplitOptions.RemoveEmptyEntries);
+                    strSentence = content.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
                     tb_SV_SYM_AppearTime.Text = strSentence[0];
                     tb_SV_SYM_PassScore.Text = strSentence[1];
                     tb_SV_SYM_Count.Text = strSentence[2];
@@ -296,7 +296,7 @@ namespace Developer
                 }
                 else
                 {
-                    strSentence = content.Split(chrSeparators, StringSplitOptions.RemoveEmptyEntries);
+                    strSentence = content.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
 
                     ListViewItem theItem = new ListViewItem(strSentence[0]);
                     theItem.SubItems.Add(strSentence[1]);
@@ -402,13 +402,13 @@ namespace Developer
 
             var contents = SBS_SPD_RT.ShowLevelContents(level, 1);
 
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
             int counter = 0;
             foreach (string content in contents)
             {
                 if (counter == 0)
                 {
-                    string[] strSentence = content.Split(chrSeparators, StringSplitOptions.RemoveEmptyEntries);
+                    string[] strSentence = content.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
                     tb_SPD_HighlightWord.Text = strSentence[0];
                     tb_SPD_HighlightTime.Text = strSentence[1];
                     tb_SPD_HighlightSpeed.Text = strSentence[2];
@@ -605,17 +605,17 @@ namespace Developer
 
             var contents = SBS_SPD_RT.ShowLevelContents(cb_RT_Level.SelectedIndex +1, 2);
 
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
             string[] strSentence;
             int counter = 0;
             foreach (string content in contents)
             {
-                strSentence = content.Split(chrSeparators);
+                strSentence = content.Split(commaSeparators);
 
 
                 if (counter == 0)
                 {
-                    strSentence = content.Split(chrSeparators, StringSplitOptions.RemoveEmptyEntries);
+                    strSentence = content.Split(commaSeparators, StringSplitOptions.RemoveEmptyEntries);
                     if (strSentence.Length >= 1)
                     {
                         tb_RT_QuestionCount.Text = strSentence[0];

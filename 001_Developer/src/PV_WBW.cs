@@ -76,10 +76,10 @@ namespace Developer
         public static void PV_WBW_UpdateLevelParameter(int level, string pList)
         {
 
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
             // pList is "AppearTime,PassScore,FPDistanceFrom,FPDistanceTo"; at least four values
             // are needed.
-            string[] list = pList.Split(chrSeparators);
+            string[] list = pList.Split(commaSeparators);
             
             XmlDocument doc = new XmlDocument();
             doc.Load(PV_File);

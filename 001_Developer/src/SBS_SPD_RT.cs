@@ -234,13 +234,13 @@ namespace Developer
          */
         public static void UpdateParameter(int level, string pList, int type)
         {
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
             // Per type, pList is comma-separated. Type 0 is AppearTime,PassScore,Margin,WordCount;
             // type 1 is
             // HighlightWord,HighlightTime,HighlightSpeed,Margin,HighlightWidth,QuestionCount; any
             // other type is QuestionCount. A shorter list leaves the attributes unchanged, but the
             // file is still saved.
-            string[] list = pList.Split(chrSeparators);
+            string[] list = pList.Split(commaSeparators);
 
             if (File.Exists(materialFile[type]) == false)
             {

@@ -98,7 +98,7 @@ namespace Developer
          */
         public static void UpdateLevelParameter(int level, string pList)
         {
-            char[] chrSeparators = { ',' };
+            char[] commaSeparators = { ',' };
 
             if (File.Exists(SPD_File) == false)
                 MessageBox.Show("SPDRD Module File 'spdrd.xml' not found\nin the folder specified", "Developer Module",
@@ -106,7 +106,7 @@ namespace Developer
             else
             {
                 // pList is "PassScore,QuestionCount"; at least two values are needed.
-                string[] list = pList.Split(chrSeparators);
+                string[] list = pList.Split(commaSeparators);
 
                 XmlDocument doc = new XmlDocument();
                 doc.Load(SPD_File);

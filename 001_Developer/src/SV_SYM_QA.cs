@@ -74,13 +74,13 @@ namespace Developer
             // them, and an entry that throws leaves the file as it was.
             V_topnode.RemoveAll();
 
-            char[] chrSeparators = new char[] { ',' };
+            char[] commaSeparators = new char[] { ',' };
 
             foreach (string content in contentList)
             {
                 // Only the first two fields are used. An entry with no comma has no raw[1] and
                 // throws, before anything is saved.
-                string[] raw = content.Split(chrSeparators);
+                string[] raw = content.Split(commaSeparators);
                 XmlElement eWord = xdocument.CreateElement("Content");
 
                 eWord.SetAttribute("Symbol", raw[0]);
@@ -97,7 +97,7 @@ namespace Developer
         /// </summary>
         public static void UpdateLevelParameter(int level, string pList)
         {
-            char[] chrSeparators = new char[] { ',' };
+            char[] commaSeparators = new char[] { ',' };
 
             if (!System.IO.File.Exists(fileName))
             {
@@ -105,7 +105,7 @@ namespace Developer
                 return;
             }
 
-            string[] parameters = pList.Split(chrSeparators);
+            string[] parameters = pList.Split(commaSeparators);
 
             XmlDocument xdocument = new XmlDocument();
             xdocument.XmlResolver = null;
@@ -210,8 +210,7 @@ namespace Developer
 
         /// <summary>
         /// Replaces the level's content as SV_SYM.UpdateContent does. Each entry needs at least five
-        /// fields when split on Main.chrSeparators, which is used here instead of the local
-        /// chrSeparators.
+        /// fields when split on Main.chrSeparators.
         /// </summary>
         public static void SV_QA_UpdateContent(int level, List<string> SentenceList)
         {
@@ -226,7 +225,6 @@ namespace Developer
             
             xdocument.Load(SV_File);//Load the SV_QA file
             XmlNode V_topnode = xdocument.SelectSingleNode("//SV_QA/LEVEL" + level.ToString() + "/CONTENT_LIST");
-            char[] chrSeparators = new char[] { ',' };
 
             if (V_topnode == null)
             {
@@ -257,7 +255,7 @@ namespace Developer
         /// </summary>
         public static void SV_QA_UpdateLevelParameter(int level, string pList)
         {
-            char[] chrSeparators = new char[] { ',' };
+            char[] commaSeparators = new char[] { ',' };
             
             if (!System.IO.File.Exists(SV_File))
             {
@@ -265,7 +263,7 @@ namespace Developer
                 return;
             }
 
-            string[] parameters = pList.Split(chrSeparators);
+            string[] parameters = pList.Split(commaSeparators);
 
             XmlDocument xdocument = new XmlDocument();
             xdocument.XmlResolver = null;
